@@ -54,8 +54,8 @@ namespace HomePatrol_Sentinel
                 count = 0;
                 percent = 0;
 
-                List<Database.ifData_Favorites.pf_FaveList> ActiveList = new List<Database.ifData_Favorites.pf_FaveList>();
-                foreach (Database.ifData_Favorites.pf_FaveList fl in Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List)
+                List<pf_FaveList> ActiveList = new List<pf_FaveList>();
+                foreach (pf_FaveList fl in Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List)
                 {
                     // Only lists with monitoring turned on are searched.
                     if (fl.flMonitor.Value)
@@ -87,9 +87,9 @@ namespace HomePatrol_Sentinel
         {
         }
 
-        private void SearchingChannelsInFavoritesList(BackgroundWorker Worker, DoWorkEventArgs Event, List<Database.ifData_Favorites.pf_FaveList> ActiveList)
+        private void SearchingChannelsInFavoritesList(BackgroundWorker Worker, DoWorkEventArgs Event, List<pf_FaveList> ActiveList)
         {
-            foreach (Database.ifData_Favorites.pf_FaveList fl in ActiveList)
+            foreach (pf_FaveList fl in ActiveList)
             {
                 // Cancellation is checked once per favorites list, so a list that is already being
                 // searched finishes before the cancel takes effect.
@@ -228,7 +228,7 @@ namespace HomePatrol_Sentinel
             bool isNear = false;
             // Departments with the default location type are tested against a circle; all other
             // types are tested against their rectangle list.
-            if (Dept.LocationType == hpdbLocationType.Default)
+            if (Dept.LocType.LocationType == LocTypes.Circle)
             {
                 isNear = IsNear(Dept, myLatitude, myLongitude, myRange);
             }

@@ -9,7 +9,7 @@ namespace HomePatrol_Sentinel
 			TitleName = "P25 NAC/CC";
 			DefaultIndex = 0;
 
-			table = P25NacList.GetParameterTable();
+			table = DigitalSubCodeList.GetParameterTable();
 		}
 
 		public string ToFolderName()

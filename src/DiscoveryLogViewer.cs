@@ -703,7 +703,7 @@ namespace HomePatrol_Sentinel
                     dclv_Session_Base session;
                     session = Node.Tag as dclv_Session_Base;
                     // The tree node is removed before the session is removed from storage.
-                    dclv_TreeView.Nodes.Remove(Node);
+                    Node.Remove();
                     session.Remove();
                     return;
                 }

@@ -127,8 +127,8 @@ namespace HomePatrol_Sentinel
             count = 0;
             percent = 0;
 
-            List<Database.ifData_Favorites.pf_FaveList> ActiveList = new List<Database.ifData_Favorites.pf_FaveList>();
-            foreach (Database.ifData_Favorites.pf_FaveList fl in Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List)
+            List<pf_FaveList> ActiveList = new List<pf_FaveList>();
+            foreach (pf_FaveList fl in Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List)
             {
                 // Unlike the add-channels search, every monitored list is exported, the target
                 // list included.
@@ -151,9 +151,9 @@ namespace HomePatrol_Sentinel
 
         }
 
-        private void ExportKmlFile_FavoritesList(BackgroundWorker Worker, DoWorkEventArgs Event, List<Database.ifData_Favorites.pf_FaveList> ActiveList)
+        private void ExportKmlFile_FavoritesList(BackgroundWorker Worker, DoWorkEventArgs Event, List<pf_FaveList> ActiveList)
         {
-            foreach (Database.ifData_Favorites.pf_FaveList fl in ActiveList)
+            foreach (pf_FaveList fl in ActiveList)
             {
                 if (Worker.CancellationPending)
                 {

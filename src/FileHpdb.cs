@@ -1,4 +1,3 @@
-using PortSnifferMessageSpace;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

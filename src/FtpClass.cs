@@ -15,7 +15,7 @@ namespace HomePatrol_Sentinel
         private FtpWebRequest connect(string FileName)
         {
             Uri uri 
-                = new Uri("ftp://ftp.scanner-updates.example/BCDx36HP/" + FileName);
+                = new Uri("ftp://" + Properties.Settings.Default.UpdateServer + "/BCDx36HP/" + FileName);
 
             FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(uri);
             ftpRequest.Credentials

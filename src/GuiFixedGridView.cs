@@ -116,7 +116,7 @@ namespace HomePatrol_Sentinel
 
 					// Runs only after IsValidated passed, so the decimal parse is expected to
 					// succeed.
-					if (isValid && ((item as FrequencyItem) != null) && (item.DuplicationLevel != DuplicationLevelType.NoError))
+					if (isValid && ((item as FrequencyItem) != null) && (item.DuplicationLevel != DuplicateAlert.NoProblem))
 					{
 						decimal val2 = decimal.Parse(val);
 						if (IsExist((item as FrequencyItem), FrequencyLib.ToUInt32(val2)))
@@ -386,7 +386,7 @@ namespace HomePatrol_Sentinel
 				NameTagItem Item = (control[ColumnIndex, RowIndex].Tag as NameTagItem );
 				if (Item != null)
 				{
-					if( Item.DuplicationLevel != DuplicationLevelType.NoError)
+					if( Item.DuplicationLevel != DuplicateAlert.NoProblem)
 					{
 						for (int x = 0; x < control.RowCount; x++)
 						{

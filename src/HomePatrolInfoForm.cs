@@ -71,9 +71,9 @@ namespace HomePatrol_Sentinel
 
             string local_target_base_name = SntlFile.GetTargetRootDirName();
 
-            // Keeps the first three characters, e.g. "E:\..." becomes "E:\", matching
-            // DriveInfo.RootDirectory. A path shorter than three characters throws.
-            string local_base_name = local_target_base_name.Remove(3);
+            // The root of the path, e.g. "E:\..." becomes "E:\", matching
+            // DriveInfo.RootDirectory; a card folder gives the root of its file system.
+            string local_base_name = Path.GetPathRoot(local_target_base_name);
 
 
 
@@ -109,7 +109,7 @@ namespace HomePatrol_Sentinel
                     // The unit and version groups are enabled only when this file loads and
                     // BuyerName is not "Unknown". The microSD group is enabled for any matching
                     // drive.
-                    if (file_info.LoadFromHomePatrol(name + "\\BCDx36HP"))
+                    if (file_info.LoadFromHomePatrol(local_target_base_name))
                     {
 
 

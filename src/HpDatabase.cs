@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 
-using HpSentinelDB;
 
 namespace HomePatrol_Sentinel
 {
@@ -172,7 +171,7 @@ namespace HomePatrol_Sentinel
 			{
 				// Nodes outside a hpdbSystem report P25Standard.
 				SystemTypes system_type = SystemTypes.P25Standard;
-				HpSentinelDB.hpdbSystem parent = this.ParentSystem as HpSentinelDB.hpdbSystem;
+				hpdbSystem parent = this.ParentSystem as hpdbSystem;
 				if (parent != null)
 					system_type = parent.SystemType.SystemType;
 				return system_type;

@@ -5,6 +5,10 @@ namespace HomePatrol_Sentinel
     public class IdItem : ListItem 
 	{
 		protected ID_TYPE id_type;
+        public IdItem()
+			: this( null )
+        {
+        }
         public IdItem( SntlDB_Node owner )
 			: base( owner )
         {

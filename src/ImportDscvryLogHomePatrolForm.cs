@@ -140,7 +140,7 @@ namespace HomePatrol_Sentinel
                 }
                 src = src1;
 
-                string[] sLevels = src.Split('\\');
+                string[] sLevels = src.Split('\\', '/');
                 int sLevel = sLevels.Length;
                 string FolderName = sLevels[sLevel - 1];
                 string TypeName = sLevels[sLevel - 2];
@@ -263,7 +263,7 @@ namespace HomePatrol_Sentinel
             List<string> SessionNames = new List<string>();
 
             string srcTypeName = "";
-            string[] sLevels=DesFolder.Split('\\');
+            string[] sLevels=DesFolder.Split('\\', '/');
             int sLevel = sLevels.Length;
             if (sLevel >= 2)
             {
@@ -271,7 +271,7 @@ namespace HomePatrol_Sentinel
             }
             foreach (string srcName in SourceNames)
             {
-                sLevels = srcName.Split('\\');
+                sLevels = srcName.Split('\\', '/');
                 sLevel = sLevels.Length;
                 if (sLevel >= 2 && sLevels[sLevel - 2] == srcTypeName)
                 {
@@ -281,7 +281,7 @@ namespace HomePatrol_Sentinel
             string[] desNames = Directory.GetDirectories(DesFolder);
             foreach (string desName in desNames)
             {
-                sLevels = desName.Split('\\');
+                sLevels = desName.Split('\\', '/');
                 sLevel = sLevels.Length;
                 if (sLevel > 0)
                 {

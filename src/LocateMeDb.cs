@@ -13,6 +13,11 @@ namespace HomePatrol_Sentinel
     {
         public List<string> StoreData = new List<string>();
 
+        public LocateMeDb()
+          : this(null)
+        {
+        }
+
         public LocateMeDb(HpDB_Node parent)
           : base(parent)
         {

@@ -30,7 +30,7 @@ namespace HomePatrol_Sentinel
         {
             String sz;
             // The global format only affects display; the stored value is always decimal degrees.
-            if ((LatLonFormat)Database.LocationFormat == LatLonFormat.DD_MM_SS)
+            if (Database.LocationFormat == LocFormat.Dms)
             {
                 sz = GpsDms.ToDmsString(value);
             }

@@ -523,7 +523,7 @@ namespace HomePatrol_Sentinel
             this.updateToolStripMenuItem.Name = "updateToolStripMenuItem";
             this.updateToolStripMenuItem.Size = new System.Drawing.Size(194, 22);
             this.updateToolStripMenuItem.Text = "Update &Master HPDB...";
-            this.updateToolStripMenuItem.Visible = false;
+            this.updateToolStripMenuItem.Visible = true;
             this.updateToolStripMenuItem.Click += new System.EventHandler(this.updateToolStripMenuItem_Click);
             // 
             // toolsToolStripMenuItem
@@ -549,7 +549,7 @@ namespace HomePatrol_Sentinel
             this.activeLogViewerToolStripMenuItem.Name = "activeLogViewerToolStripMenuItem";
             this.activeLogViewerToolStripMenuItem.Size = new System.Drawing.Size(194, 22);
             this.activeLogViewerToolStripMenuItem.Text = "Activity Log Viewer...";
-            this.activeLogViewerToolStripMenuItem.Visible = false;
+            this.activeLogViewerToolStripMenuItem.Visible = true;
             this.activeLogViewerToolStripMenuItem.Click += new System.EventHandler(this.activeLogViewerToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
@@ -733,7 +733,7 @@ namespace HomePatrol_Sentinel
             this.UpdateMasterHpdbToolStripButton.Name = "UpdateMasterHpdbToolStripButton";
             this.UpdateMasterHpdbToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.UpdateMasterHpdbToolStripButton.Text = "Update Master HPDB";
-            this.UpdateMasterHpdbToolStripButton.Visible = false;
+            this.UpdateMasterHpdbToolStripButton.Visible = true;
             this.UpdateMasterHpdbToolStripButton.Click += new System.EventHandler(this.UpdateMasterHpdbToolStripButton_Click);
             // 
             // toolStripSeparator4

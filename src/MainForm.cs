@@ -249,6 +249,7 @@ namespace HomePatrol_Sentinel
 
         private void updateToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.ProcUpdateMasterHpdb();
         }
 
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -304,6 +305,7 @@ namespace HomePatrol_Sentinel
 
         private void UpdateMasterHpdbToolStripButton_Click(object sender, EventArgs e)
         {
+            this.ProcUpdateMasterHpdb();
         }
 
         private void OptionToolStripButton_Click(object sender, EventArgs e)
@@ -905,10 +907,8 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Close raises FormClosing, and the user may cancel there, yet Dispose runs
-            // regardless.
+            // Close raises FormClosing, and the user may cancel there.
             this.Close();
-            this.Dispose();
         }
 
         /// <summary>
@@ -1132,6 +1132,20 @@ namespace HomePatrol_Sentinel
                 {
                     Initialize();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Updates the full database from the update server.
+        /// </summary>
+        private void ProcUpdateMasterHpdb()
+        {
+            UpdateHpdbForm UpdateDialog = new UpdateHpdbForm();
+            UpdateDialog.ShowDialog();
+            // The tree is rebuilt only when the update dialog asks for it.
+            if (UpdateDialog.IsInitializeRequest() == true)
+            {
+                Initialize();
             }
         }
 

@@ -53,7 +53,7 @@ namespace HomePatrol_Sentinel
 		MaxId
 	}
 
-	public enum ItemType { Fixed, Input, List, Checked, Button }
+	public enum ItemType { Fixed, Input, List, Checked, Button, Display = Fixed, Description = Fixed }
 
 	public enum LocFormat { Dms, Deg }
 
@@ -201,6 +201,8 @@ namespace HomePatrol_Sentinel
 		NxdnOneFrequency,
 		Edacs,
 		Ltr,
-		Conventional
+		Conventional,
+		Provoice,
+		Analog
 	}
 }

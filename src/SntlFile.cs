@@ -46,6 +46,12 @@ namespace HomePatrol_Sentinel
             {
                 SntlFile.TargetRoot = parts[0] + ":" + Path.DirectorySeparatorChar + Model.sdRoot;
             }
+            // The folder named by the CardFolder setting stands for a card and is no drive letter.
+            string card = Properties.Settings.Default.CardFolder;
+            if (!string.IsNullOrEmpty(card) && drive.StartsWith(card))
+            {
+                SntlFile.TargetRoot = card + Path.DirectorySeparatorChar + Model.sdRoot;
+            }
         }
 
         //////////////////////////////////////////////////////////////////////
@@ -92,6 +98,20 @@ namespace HomePatrol_Sentinel
                         }
                         radioList.Add(name);
                     }
+                }
+            }
+            // A folder named by the CardFolder setting is offered like a removable drive.
+            string card = Properties.Settings.Default.CardFolder;
+            if (!string.IsNullOrEmpty(card) && Directory.Exists(card))
+            {
+                FileHpInfo info = new FileHpInfo(null);
+                if (info.LoadFromHomePatrol(card + Path.DirectorySeparatorChar + Model.sdRoot))
+                {
+                    radioList.Add(card + " Calvelin " + info.HpiBuyerName + "  ( ESN:" + info.Esn + " )");
+                }
+                else if (bAll)
+                {
+                    radioList.Add(card + "  ( Unknown )");
                 }
             }
             return radioList;

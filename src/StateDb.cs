@@ -15,6 +15,11 @@ namespace HomePatrol_Sentinel
         internal List<CountyDb> CountyList = new List<CountyDb>();
         public List<hpdbSystem> hpdbSystemList = new List<hpdbSystem>();
 
+        public StateDb()
+          : this(null)
+        {
+        }
+
         public StateDb(HpDB_Node parent)
           : base(parent)
         {

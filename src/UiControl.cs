@@ -28,7 +28,7 @@ namespace HomePatrol_Sentinel
                 var owner = item.owner as SntlDB_Node;
                 // The duplicate search runs only when the node's name tag has a duplication level
                 // other than NONE.
-                if( owner.NameTag.DuplicationLevel != DUPL_LEVEL.NONE )
+                if( owner.NameTag.DuplicationLevel != DuplicateAlert.NoProblem )
                 {
                     // searching duplicate name 
                     bFlag = owner.CheckDuplicationNameTag( sz, true );

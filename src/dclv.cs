@@ -14,7 +14,7 @@ namespace HomePatrol_Sentinel
 			// Returns null when the path is empty or holds only backslashes. A trailing backslash
 			// is skipped, so "C:\Logs\Run1\" gives "Run1".
 			string szLastPart = null;
-			string[] aszParts = folder.Split( new char[]{'\\'} );
+			string[] aszParts = folder.Split( new char[]{'\\', '/'} );
 			for ( int i = aszParts.Length - 1; i >= 0; i-- ) {
 				if ( !string.IsNullOrEmpty( aszParts[i] ) ) {
 					szLastPart = aszParts[i];

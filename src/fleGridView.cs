@@ -445,12 +445,12 @@ namespace HomePatrol_Sentinel
 
                 if (how != null)
                 {
-                    NameTagItem.EA_DUPLICATE_LEVEL level = how.DuplicationLevel;
+                    DuplicateAlert level = how.DuplicationLevel;
 
                     // Names are always compared against column 0 of the other rows, whichever
                     // column is being edited. The edited row is skipped so an unchanged name does
                     // not clash with itself.
-                    if (level != NameTagItem.EA_DUPLICATE_LEVEL.eaDUPLICATE_OK)
+                    if (level != DuplicateAlert.NoProblem)
                     {
                         for (int i = 0; i < control.RowCount; i++)
                         {

@@ -2,7 +2,6 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using HomePatrol_Sentinel_DataBase;
 
 namespace HomePatrol_Sentinel
 {

@@ -115,7 +115,7 @@ namespace HomePatrol_Sentinel
 
             if (bLatitude)
             {
-                if (Database.LocationFormat == LOCATION_FORMAT._DMS)
+                if (Database.LocationFormat == LocFormat.Dms)
                 {
                     retStr = _conv_latitude_to_dms(LocationValue);
                 }
@@ -126,7 +126,7 @@ namespace HomePatrol_Sentinel
             }
             else
             {
-                if (Database.LocationFormat == LOCATION_FORMAT._DMS)
+                if (Database.LocationFormat == LocFormat.Dms)
                 {
                     retStr = _conv_longitude_to_dms(LocationValue);
                 }

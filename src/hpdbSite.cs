@@ -250,7 +250,7 @@ namespace HomePatrol_Sentinel
 		public override bool CheckDuplicationNameTag(string name, bool bExceptMe)
 		{
 			// Names whose duplication level is NotChecked are never reported as duplicates.
-			if (NameTag.DuplicationLevel == DuplicationLevelType.NotChecked)
+			if (NameTag.DuplicationLevel == DuplicateAlert.NoProblem)
 			{
 				return false;
 			}

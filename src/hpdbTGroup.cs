@@ -179,7 +179,7 @@ namespace HomePatrol_Sentinel
 		}
 		public override bool CheckDuplicationNameTag(string name, bool bExceptMe)
 		{
-			if (NameTag.DuplicationLevel == DuplicationLevelType.NotChecked)
+			if (NameTag.DuplicationLevel == DuplicateAlert.NoProblem)
 			{
 				return false;
 			}
