@@ -92,7 +92,7 @@ namespace HomePatrol_Sentinel
             this.Range_ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.Range_ComboBox.Location = new Point(110, 82);
             this.Range_ComboBox.Name = "Range_ComboBox";
-            this.Range_ComboBox.Size = new Size(120, 24);
+            this.Range_ComboBox.Size = new Size(180, 24);
             this.Range_ComboBox.TabIndex = 2;
             // 
             // OK_Button

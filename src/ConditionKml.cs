@@ -56,7 +56,6 @@ namespace HomePatrol_Sentinel
             this.GoogleEarth_CheckBox = new CheckBox();
             this.OK_Button = new Button();
             this.Cancel_Button = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.Range_NumericUpDown)).BeginInit();
             this.SuspendLayout();
             // 
             // Location_Label
@@ -125,7 +124,6 @@ namespace HomePatrol_Sentinel
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Export to kml file";
-            ((System.ComponentModel.ISupportInitialize)(this.Range_NumericUpDown)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -15,11 +15,17 @@ namespace HomePatrol_Sentinel
         };
 
         /// <summary>
-        /// MHz to Hz, rounded to the nearest Hz.
+        /// MHz to Hz, rounded to the nearest Hz. A value that no uint can hold, negative or too
+        /// large, gives uint.MaxValue, which lies in no band.
         /// </summary>
         public static uint ToUInt32(decimal Frequency)
         {
-            return (uint)Math.Round(Frequency * 1000000m);
+            decimal hz = Math.Round(Frequency * 1000000m);
+            if (hz < 0 || hz > uint.MaxValue)
+            {
+                return uint.MaxValue;
+            }
+            return (uint)hz;
         }
 
         /// <summary>
@@ -47,7 +53,7 @@ namespace HomePatrol_Sentinel
         public static bool IsValidated(string Frequency, bool Accept0MHz)
         {
             decimal value;
-            if (!decimal.TryParse(Frequency, out value) || value < 0 || value > uint.MaxValue / 1000000m)
+            if (!decimal.TryParse(Frequency, out value))
             {
                 return false;
             }
@@ -61,7 +67,7 @@ namespace HomePatrol_Sentinel
         public static bool IsInRange(string Frequency, bool Accept0MHz)
         {
             decimal value;
-            if (!decimal.TryParse(Frequency, out value) || value < 0 || value > uint.MaxValue / 1000000m)
+            if (!decimal.TryParse(Frequency, out value))
             {
                 return false;
             }

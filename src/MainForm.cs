@@ -1047,9 +1047,8 @@ namespace HomePatrol_Sentinel
             ProfileForm ProfileDialog = new ProfileForm();
             ProfileDialog.ShowDialog();
             this.ModifiyTitle();
-            // GuiListView is null until a tree node has been selected. This call assumes one has
-            // been.
-            GuiListView.Refresh();
+            // GuiListView is null until a tree node has been selected.
+            GuiListView?.Refresh();
         }
 
         /// <summary>
@@ -1281,13 +1280,15 @@ namespace HomePatrol_Sentinel
             // ツリービューもしくはリストビューで選択されているノードに関連付けられた
             // 汎用オブジェクトとお気に入りリストに関するオブジェクトを取得します。
             SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm();
+            // The focus is read before the dialog, which does not always give it back on closing.
+            bool ListFocused = this.MainListView.Focused, TreeFocused = this.MainTreeView.Focused;
             DialogResult result = SelectFavoriteDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
                 FavoriteRoot favoriteList = Database.FavoriteDatabase.GetFavoriteLits(SelectFavoriteDialog.Selected);
                 // The target list comes from the dialog and the source depends on focus. The list
                 // view adds every selected item; the tree adds only the selected node.
-                if (this.MainListView.Focused == true)
+                if (ListFocused == true)
                 {
                     // リストビューの場合、複数の項目が追加されるので、それぞれのオブジェクトを追加して、
                     // 最後に今回追加したオブジェクトのお気に入りリスト名を取得しておきます。
@@ -1308,7 +1309,7 @@ namespace HomePatrol_Sentinel
                         this.GuiTreeView.RefreshFavoriteList(favoriteList.DispName, instanceName);
                     }
                 }
-                else if (this.MainTreeView.Focused == true)
+                else if (TreeFocused == true)
                 {
                     // ツリービューの場合は、ただ、一つだけ追加するので、処理はかんたんになります。
                     GuiTreeNode selected = this.MainTreeView.SelectedNode as GuiTreeNode;
@@ -2092,9 +2093,9 @@ namespace HomePatrol_Sentinel
             Database.MotTgidFormat = MotTgidFormat.Decimal;
             this.decimalToolStripMenuItem.Checked = true;
             this.hexDecimalToolStripMenuItem.Checked = false;
-            // GuiListView is null until a tree node has been selected; the list is redrawn in the
-            // new format.
-            this.GuiListView.Refresh();
+            // GuiListView is null until a tree node has been selected; otherwise the list is
+            // redrawn in the new format.
+            this.GuiListView?.Refresh();
         }
 
         /// <summary>
@@ -2105,7 +2106,7 @@ namespace HomePatrol_Sentinel
             Database.MotTgidFormat = MotTgidFormat.Hex;
             this.decimalToolStripMenuItem.Checked = false;
             this.hexDecimalToolStripMenuItem.Checked = true;
-            this.GuiListView.Refresh();
+            this.GuiListView?.Refresh();
         }
 
         /// <summary>
@@ -2135,7 +2136,7 @@ namespace HomePatrol_Sentinel
             // reflect whatever the assignment actually stored.
             this.afsFormatToolStripMenuItem.Checked = Database.EdcTgidFormat == EdcTgidFormat.Afs;
             this.decimalFormatToolStripMenuItem.Checked = !this.afsFormatToolStripMenuItem.Checked;
-            this.GuiListView.Refresh();
+            this.GuiListView?.Refresh();
         }
 
         /// <summary>
@@ -2146,7 +2147,7 @@ namespace HomePatrol_Sentinel
             Database.EdcTgidFormat = EdcTgidFormat.Dec;
             this.afsFormatToolStripMenuItem.Checked = Database.EdcTgidFormat == EdcTgidFormat.Afs;
             this.decimalFormatToolStripMenuItem.Checked = !this.afsFormatToolStripMenuItem.Checked;
-            this.GuiListView.Refresh();
+            this.GuiListView?.Refresh();
         }
 
         /// <summary>

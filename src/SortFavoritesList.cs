@@ -54,6 +54,7 @@ namespace HomePatrol_Sentinel
             // Favorites_ListBox
             // 
             this.Favorites_ListBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.Favorites_ListBox.BackColor = SystemColors.Window;
             this.Favorites_ListBox.IntegralHeight = false;
             this.Favorites_ListBox.Location = new Point(12, 12);
             this.Favorites_ListBox.Name = "Favorites_ListBox";

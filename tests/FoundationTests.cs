@@ -38,6 +38,8 @@ public class FoundationTests : IDisposable
         Assert.False(FrequencyLib.IsValidated(0u, false));
         Assert.True(FrequencyLib.IsValidated(0u, true));
         Assert.Equal(154445000u, FrequencyLib.ToUInt32(154.445m));
+        Assert.False(FrequencyLib.IsValidated(FrequencyLib.ToUInt32(5000m), false));   // past what a uint holds
+        Assert.False(FrequencyLib.IsValidated("-150", true));
         // band plan base frequencies may lie in a gap, not outside the whole span
         Assert.True(FrequencyLib.IsInRange("600.0000", false));
         Assert.False(FrequencyLib.IsInRange("10.0000", false));
