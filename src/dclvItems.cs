@@ -1,36 +1,36 @@
 using System;
-using System.IO;
 
 namespace HomePatrol_Sentinel
 {
     /// <summary>
     /// Audio option of a discovered conventional channel, kept as the code the log holds: a
-    /// CTCSS/DCS code of CtcssDcsList or a digital code of DigitalSubCodeList. An empty code means
-    /// none.
+    /// CTCSS/DCS code or a digital code (NAC or color code). An empty code means none. The code is
+    /// shown and named as the channel's CtcssDcsItem and DigitalSubCodeItem show and name it.
     /// </summary>
     public class dclvAudioOptionItem : NoGuiItem
     {
         protected string szCode = "";
+        private CtcssDcsItem Tone;
+        private DigitalSubCodeItem DigitalCode;
 
         public dclvAudioOptionItem(SntlDB_Node owner)
             : base(owner)
         {
             TitleName = "Audio Option";
+            FromHpdb("");
         }
 
         public override string ToString()
         {
-            if (string.IsNullOrEmpty(szCode))
+            if (IsTone())
             {
-                return "None";
+                return Tone.ToString();
             }
-            // CTCSS/DCS codes are shown with their table text, e.g. "C67.0" as "CTCSS 67.0Hz".
-            int index = dclvAudioOptionList.IndexOfTone(szCode);
-            if (index > 0)
+            if (IsDigital())
             {
-                return CtcssDcsList.GetParameterTable()[index].szDisp;
+                return DigitalCode.ToString();
             }
-            return szCode;
+            return string.IsNullOrEmpty(szCode) ? "None" : szCode;
         }
 
         public override string ToHpdbString()
@@ -41,6 +41,10 @@ namespace HomePatrol_Sentinel
         public override void FromHpdb(string sz)
         {
             szCode = (sz == null) ? "" : sz.Trim();
+            Tone = new CtcssDcsItem(owner);
+            Tone.FromHpdb(szCode);
+            DigitalCode = new DigitalSubCodeItem(owner);
+            DigitalCode.FromHpdb(szCode);
         }
 
         public override int GetWidth()
@@ -49,11 +53,12 @@ namespace HomePatrol_Sentinel
         }
 
         /// <summary>
-        /// True when the option is a CTCSS/DCS tone, that is an analog channel.
+        /// True when the option is a CTCSS/DCS tone, that is an analog channel. Index 0 of the
+        /// table is the search entry, not a tone.
         /// </summary>
         public bool IsTone()
         {
-            return dclvAudioOptionList.IndexOfTone(szCode) > 0;
+            return Tone.Value > 0;
         }
 
         /// <summary>
@@ -61,29 +66,24 @@ namespace HomePatrol_Sentinel
         /// </summary>
         public bool IsDigital()
         {
-            return !IsTone() && dclvAudioOptionList.IsDigitalCode(szCode);
+            return !IsTone() && szCode.Length > 0 && DigitalCode.ToHpdbString() == szCode;
         }
 
         /// <summary>
-        /// The folder part of the recording path: "None" without an option, otherwise the code with
-        /// characters that cannot be in a folder name replaced by '_'.
+        /// The folder part of the recording path, as the channel's own items name it: "None"
+        /// without an option.
         /// </summary>
         public string ToFolderName()
         {
-            if (string.IsNullOrEmpty(szCode))
+            if (IsTone())
             {
-                return "None";
+                return Tone.ToFolderName();
             }
-            char[] name = szCode.ToCharArray();
-            char[] invalid = Path.GetInvalidFileNameChars();
-            for (int i = 0; i < name.Length; i++)
+            if (IsDigital())
             {
-                if (name[i] == ' ' || Array.IndexOf(invalid, name[i]) >= 0)
-                {
-                    name[i] = '_';
-                }
+                return DigitalCode.ToFolderName();
             }
-            return new string(name);
+            return "None";
         }
     }
 
@@ -131,39 +131,6 @@ namespace HomePatrol_Sentinel
         public override int GetWidth()
         {
             return 8;
-        }
-    }
-
-    internal static class dclvAudioOptionList
-    {
-        /// <summary>
-        /// Index of the code in CtcssDcsList, or -1; index 0 is the search entry.
-        /// </summary>
-        public static int IndexOfTone(string code)
-        {
-            ParameterTable[] table = CtcssDcsList.GetParameterTable();
-            for (int i = 0; i < table.Length; i++)
-            {
-                if (table[i].szHpdb == code)
-                {
-                    return i;
-                }
-            }
-            return -1;
-        }
-
-        public static bool IsDigitalCode(string code)
-        {
-            ParameterTable[] table = DigitalSubCodeList.GetParameterTable();
-            // Index 0 is the search entry, not a code.
-            for (int i = 1; i < table.Length; i++)
-            {
-                if (table[i].szHpdb == code)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
     }
 

@@ -111,6 +111,18 @@ public class LogsTests : IDisposable
     private static TreeNode Node(TreeNodeCollection nodes, string text) =>
         nodes.Cast<TreeNode>().Single(n => n.Text == text);
 
+    [Theory]
+    [InlineData("C67.0", "C67.0", "CTCSS 67.0Hz")]
+    [InlineData("293", "N293", "NAC 293")]
+    [InlineData("", "None", "None")]
+    public void LogsRecordingFolderNamesTheAudioOptionAsTheChannelItemsDo(string code, string folder, string shown)
+    {
+        dclvAudioOptionItem option = new dclvAudioOptionItem(null);
+        option.FromHpdb(code);
+        Assert.Equal(folder, option.ToFolderName());
+        Assert.Equal(shown, option.ToString());
+    }
+
     [Fact]
     public void LogsDiscovery_ImportCopiesThenMovesSessionsOffTheCard()
     {
