@@ -98,7 +98,7 @@ namespace HomePatrol_Sentinel
                 {
                     SntlFile.CheckSdFreeSpace();
                 }
-                AccessHomePatrolForm AccessDialog = new AccessHomePatrolForm(bWriteMode, Option);
+                using AccessHomePatrolForm AccessDialog = new AccessHomePatrolForm(bWriteMode, Option);
                 AccessDialog.ShowDialog();
 
                 DialogResult = DialogResult.OK;

@@ -125,7 +125,7 @@ namespace HomePatrol_Sentinel
             SelectHpDriveForm ssf = new SelectHpDriveForm(false);
             if (ssf.ShowDialog() == DialogResult.OK)
             {
-                SelectStoreDirForm ssdf = new SelectStoreDirForm(SntlFile.GetActivityLogFolder());
+                using SelectStoreDirForm ssdf = new SelectStoreDirForm(SntlFile.GetActivityLogFolder());
                 if (ssdf.ShowDialog() == DialogResult.OK)
                 {
                     string hpDir = SntlFile.GetTargetRootDirName() + Path.DirectorySeparatorChar + "activity_log";

@@ -259,7 +259,7 @@ namespace HomePatrol_Sentinel
             SelectHpDriveForm ssf = new SelectHpDriveForm(false);
             if (ssf.ShowDialog() == DialogResult.OK)
             {
-                SelectStoreDirForm ssdf = new SelectStoreDirForm();
+                using SelectStoreDirForm ssdf = new SelectStoreDirForm();
                 if (ssdf.ShowDialog() == DialogResult.OK)
                 {
 
@@ -269,7 +269,7 @@ namespace HomePatrol_Sentinel
                     string LogDir = SntlFile.GetDiscoveryLogFolder() + ssdf.FolderName;
                     bool moveRecords = ssdf.OptionMove;
 
-                    ImportDscvryLogHomePatrolForm form = new ImportDscvryLogHomePatrolForm(hpDir, LogDir, moveRecords);
+                    using ImportDscvryLogHomePatrolForm form = new ImportDscvryLogHomePatrolForm(hpDir, LogDir, moveRecords);
                     form.ShowDialog();
                     rslt = true;
                 }
@@ -556,8 +556,7 @@ namespace HomePatrol_Sentinel
                 Collection = Node.Tag as dclv_Collection;
                 string oldname = Collection.NameTag.ToString();
 
-                InputdclvCollectionNameForm form;
-                form = new InputdclvCollectionNameForm(oldname, dclvLogDatabase.CollectionList);
+                using InputdclvCollectionNameForm form = new InputdclvCollectionNameForm(oldname, dclvLogDatabase.CollectionList);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     // Renaming to the same name is skipped, so no rename reaches storage.
@@ -579,10 +578,9 @@ namespace HomePatrol_Sentinel
                 Category = Session.Parent as dclv_Category;
                 string oldname = Session.NameTag.ToString();
 
-                InputdclvSessionNameForm form;
                 // The sibling session list goes to the dialog, presumably so it can reject names
                 // already in use in the same category.
-                form = new InputdclvSessionNameForm(Session.NameTag.ToString(), Category.SessionList);
+                using InputdclvSessionNameForm form = new InputdclvSessionNameForm(Session.NameTag.ToString(), Category.SessionList);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     if (form.NewName != oldname)
@@ -621,8 +619,7 @@ namespace HomePatrol_Sentinel
                     dclv_Category Category;
                     Category = Session.Parent as dclv_Category;
                     string oldname = Session.NameTag.ToString();
-                    InputdclvSessionNameForm form;
-                    form = new InputdclvSessionNameForm(oldname, Category.SessionList);
+                    using InputdclvSessionNameForm form = new InputdclvSessionNameForm(oldname, Category.SessionList);
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         if (form.NewName != oldname)

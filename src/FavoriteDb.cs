@@ -211,7 +211,7 @@ namespace HomePatrol_Sentinel
                         {
                             // Open rename form
                             string label = "Enter new name for " + SourceFavorites.UserName.ToString() + ".";
-                            NewFaveFileForm Form = new NewFaveFileForm(label);
+                            using NewFaveFileForm Form = new NewFaveFileForm(label);
                             DialogResult Answer = Form.ShowDialog();
                             if (Answer == DialogResult.OK)
                             {

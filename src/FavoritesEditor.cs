@@ -296,9 +296,10 @@ namespace HomePatrol_Sentinel
 
         private void AppendPage(fle_GuiTabPage Page, string Title)
         {
-            Page.Title = Title;
+            // Under Mono setting the title refreshes the page, so its controls are built first.
             this.Editor_TabControl.TabPages.Add(Page);
             Page.SetToControl();
+            Page.Title = Title;
             this.GetFormActions.Add(Page.GetFormControl);
         }
 

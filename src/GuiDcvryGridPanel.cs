@@ -38,9 +38,9 @@ namespace HomePatrol_Sentinel
             {
                 DataGridView dataGrid = this.dataGrid;
                 // The new child is created before the limit check so its Title can go into the
-                // over-limit message. Its Parent is set before it is appended.
+                // over-limit message. It is made a favorites entry of the parent, as Paste does.
                 TChildren append = new TChildren();
-                append.Parent = this.ParentNode;
+                append = append.CreateFavorites(this.ParentNode) as TChildren;
                 // The limit is checked against the grid's row count, not against Items.
                 if (dataGrid.Rows.Count < this.MaxSubItems)
                 {

@@ -28,7 +28,6 @@ namespace HomePatrol_Sentinel
             // Clear drops the columns too, so the headers are rebuilt before any rows go in.
             control.Clear();
             control.View = View.Details;
-            control.LabelEdit = true;
             control.AllowColumnReorder = true;
             control.CheckBoxes = false;
             control.FullRowSelect = true;
@@ -95,6 +94,9 @@ namespace HomePatrol_Sentinel
 
         private void AddItems()
         {
+            // Under Mono a second click on a row whose edit is cancelled ends the program, so only
+            // lists of renamable children are editable.
+            control.LabelEdit = items != null && items.Exists(child => child.EnableRnameChannel);
             if (items == null) return;
 
             List<ListViewItem> rows = new List<ListViewItem>();

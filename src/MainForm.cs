@@ -935,7 +935,7 @@ namespace HomePatrol_Sentinel
             }
 
             // ユーザー プロファイル名入力窓を開いてプロファイル名を入力させるダイアログ窓でデータベースを新規作成します。
-            NewProfileForm NewProfileDialog = new NewProfileForm();
+            using NewProfileForm NewProfileDialog = new NewProfileForm();
             result = NewProfileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -967,7 +967,7 @@ namespace HomePatrol_Sentinel
             }
 
             // プロファイル選択画面を表示して、ユーザに作業プロファイルの名称を選択させます。
-            SelectProfileForm SelectProfileDialog = new SelectProfileForm(false);
+            using SelectProfileForm SelectProfileDialog = new SelectProfileForm(false);
             result = SelectProfileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1012,7 +1012,7 @@ namespace HomePatrol_Sentinel
             string CurrentProfileName = SntlFile.CurrentProfileName;
 
             // プロファイル選択画面を表示して、ユーザに作業プロファイルの名称を選択させます。
-            SelectProfileForm SelectProfileDialog = new SelectProfileForm(true);
+            using SelectProfileForm SelectProfileDialog = new SelectProfileForm(true);
             DialogResult result = SelectProfileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1044,7 +1044,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcProfile()
         {
-            ProfileForm ProfileDialog = new ProfileForm();
+            using ProfileForm ProfileDialog = new ProfileForm();
             ProfileDialog.ShowDialog();
             this.ModifiyTitle();
             // GuiListView is null until a tree node has been selected.
@@ -1059,7 +1059,7 @@ namespace HomePatrol_Sentinel
             // Pending edits are saved before scanner access, and the tree is always rebuilt
             // afterwards because the read may replace the database.
             Database.Save();
-            AccessOptionForm AccessDialog = new AccessOptionForm(false);
+            using AccessOptionForm AccessDialog = new AccessOptionForm(false);
             AccessDialog.ShowDialog();
             Initialize();
         }
@@ -1076,13 +1076,13 @@ namespace HomePatrol_Sentinel
             // reduce the count, and nothing is written.
             if (Database.FavoriteDatabase.FaveDbConfig.HowManyIsDL_On() <= 256)
             {
-                AccessOptionForm AccessDialog = new AccessOptionForm(true);
+                using AccessOptionForm AccessDialog = new AccessOptionForm(true);
                 AccessDialog.ShowDialog();
             }
             else
             {
                 SentinelMessage.Show(SntlMsgId.OverDownLoadListsWriteHp);
-                ProfileForm ProfileDialog = new ProfileForm("Favorites Lists");
+                using ProfileForm ProfileDialog = new ProfileForm("Favorites Lists");
                 ProfileDialog.ShowDialog();
                 Database.Save();
             }
@@ -1105,7 +1105,7 @@ namespace HomePatrol_Sentinel
                     result = SentinelMessage.Show(SntlMsgId.ConfirmRestoreSetting2nd, SntlMsgLevel.Confirm);
                     if (result == DialogResult.OK)
                     {
-                        RestoreFactorySettingForm RestoreDialog = new RestoreFactorySettingForm();
+                        using RestoreFactorySettingForm RestoreDialog = new RestoreFactorySettingForm();
                         RestoreDialog.ShowDialog();
                     }
                 }
@@ -1124,7 +1124,7 @@ namespace HomePatrol_Sentinel
                 // The SD card's free space is checked after the drive is chosen and before the
                 // update dialog opens.
                 SntlFile.CheckSdFreeSpace();
-                UpdateForm UpdateDialog = new UpdateForm();
+                using UpdateForm UpdateDialog = new UpdateForm();
                 UpdateDialog.ShowDialog();
                 // The tree is rebuilt only when the update dialog asks for it.
                 if (UpdateDialog.IsInitializeRequest() == true)
@@ -1139,7 +1139,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcUpdateMasterHpdb()
         {
-            UpdateHpdbForm UpdateDialog = new UpdateHpdbForm();
+            using UpdateHpdbForm UpdateDialog = new UpdateHpdbForm();
             UpdateDialog.ShowDialog();
             // The tree is rebuilt only when the update dialog asks for it.
             if (UpdateDialog.IsInitializeRequest() == true)
@@ -1153,7 +1153,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcOptionDialog()
         {
-            OptionForm OptionDialog = new OptionForm();
+            using OptionForm OptionDialog = new OptionForm();
             OptionDialog.ShowDialog();
             if (OptionDialog.IsInitializeRequest() == true)
             {
@@ -1166,7 +1166,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcCreateFavoriteList()
         {
-            NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(null);
+            using NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(null);
             DialogResult result = NewFaveFileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1180,7 +1180,7 @@ namespace HomePatrol_Sentinel
 
                     // データ変更を反映させて、ツリービューを更新します。
                     this.GuiTreeView.RefreshFavoriteList();
-                    this.GuiListView.Renewal();
+                    this.GuiListView?.Renewal();
                 }
                 catch (Exception Ex)
                 {
@@ -1196,7 +1196,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcCopyFavoriteList()
         {
-            NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(null);
+            using NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(null);
             DialogResult result = NewFaveFileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1238,7 +1238,7 @@ namespace HomePatrol_Sentinel
             // ツリービューの右クリックメニューからの実行オペレーションなので、
             // 選択されたノードに紐付けられたデータベース領を取得して、ダイアログを開きます。
             GuiTreeNode SelectedFolderNode = this.MainTreeView.SelectedNode as GuiTreeNode;
-            NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(SelectedFolderNode.Text);
+            using NewFaveFileForm NewFaveFileDialog = new NewFaveFileForm(SelectedFolderNode.Text);
             DialogResult result = NewFaveFileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1279,7 +1279,7 @@ namespace HomePatrol_Sentinel
         {
             // ツリービューもしくはリストビューで選択されているノードに関連付けられた
             // 汎用オブジェクトとお気に入りリストに関するオブジェクトを取得します。
-            SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm();
+            using SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm();
             // The focus is read before the dialog, which does not always give it back on closing.
             bool ListFocused = this.MainListView.Focused, TreeFocused = this.MainTreeView.Focused;
             DialogResult result = SelectFavoriteDialog.ShowDialog();
@@ -1329,6 +1329,8 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void ProcRemoveFavorite()
         {
+            // The focus is read before the message, which does not always give it back on closing.
+            bool ListFocused = this.MainListView.Focused, TreeFocused = this.MainTreeView.Focused;
             DialogResult result = SentinelMessage.Show(SntlMsgId.ConfirmDeleteFavoriteList, SntlMsgLevel.Confirm);
             if (result == DialogResult.OK)
             {
@@ -1339,7 +1341,7 @@ namespace HomePatrol_Sentinel
                     // リストビューの中でフォーカスされているならば選択された項目持っている
                     // オブジェクトのリストを作成して、お気に入りリストを処理するアルゴリズムを
                     // 活かす形でお気に入りを削除する。
-                    if (this.MainListView.Focused == true)
+                    if (ListFocused == true)
                     {
                         GuiTreeNode parentNode = this.MainTreeView.SelectedNode as GuiTreeNode;
                         SntlDB_Node node = parentNode.Tag as SntlDB_Node;
@@ -1369,7 +1371,7 @@ namespace HomePatrol_Sentinel
                             // buttons follow a valid selection.
                             this.GuiTreeView.RemovedFavoritesLisEntryNode(FavoriteListName);
                             Database.Save();
-                            this.GuiListView.Renewal();
+                            this.GuiListView?.Renewal();
                             if (this.MainListView.Items.Count == 0) this.MainTreeView.Focus();
                         }
                         else
@@ -1378,7 +1380,7 @@ namespace HomePatrol_Sentinel
                             this.DeleteOnListView();
                         }
                     }
-                    else if (this.MainTreeView.Focused == true)
+                    else if (TreeFocused == true)
                     {
                         GuiTreeNode selected = this.MainTreeView.SelectedNode as GuiTreeNode;
                         SntlDB_Node node = selected.Tag as SntlDB_Node;
@@ -1659,7 +1661,7 @@ namespace HomePatrol_Sentinel
             if (channelsData != null)
             {
                 // The band plan form depends on the parent system's type. Motorola uses one form,
-                // ProVoice and P25 TDMA share another, and any other type shows nothing.
+                // P25 Standard, ProVoice and P25 TDMA share another, and any other type shows nothing.
                 hpdbTrunk parent = channelsData.ParentSystem as hpdbTrunk;
                 SystemTypes systemType = parent.SystemType.SystemType;
                 switch (systemType)
@@ -1668,6 +1670,7 @@ namespace HomePatrol_Sentinel
                         ViewBandPlanMotForm ViewMotDialog = new ViewBandPlanMotForm(channelsData);
                         ViewMotDialog.ShowDialog();
                         break;
+                    case SystemTypes.P25Standard:
                     case SystemTypes.Provoice:
                     case SystemTypes.P25X2_TDMA:
                         ViewBandPlanP25Form ViewP25Dialog = new ViewBandPlanP25Form(channelsData);
@@ -1699,7 +1702,7 @@ namespace HomePatrol_Sentinel
             // 現在画面で扱っているデータベースをすべて確定させた状態にする。
             Database.Save();
 
-            SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName);
+            using SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName);
             DialogResult result = SelectFavoriteDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -1810,7 +1813,7 @@ namespace HomePatrol_Sentinel
             try
             {
                 Database.Save();
-                SortFavoritesList SortFavoritesListDialog = new SortFavoritesList();
+                using SortFavoritesList SortFavoritesListDialog = new SortFavoritesList();
                 if (SortFavoritesListDialog.ShowDialog() == DialogResult.OK)
                 {
                     // The tree is rebuilt only when the dialog returns OK and asks for
@@ -1840,7 +1843,7 @@ namespace HomePatrol_Sentinel
                 // コンテキストメニュー起動なので、コンテキストメニューを呼び出したコントロール側を調べて、
                 // プレフィックスの名称を取得して選局リストダイアログを示して作業を継続します。
                 string prefixName = this.getSelectedFavoritesListName();
-                SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName);
+                using SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName);
                 DialogResult result = SelectFavoriteDialog.ShowDialog();
                 if (result == DialogResult.OK)
                 {
@@ -1884,7 +1887,7 @@ namespace HomePatrol_Sentinel
                 // コンテキストメニュー起動なので、コンテキストメニューを呼び出したコントロール側を調べて、
                 // プレフィックスの名称を取得して選局リストダイアログを示して作業を継続します。
                 string prefixName = this.getSelectedFavoritesListName();
-                SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName, false);
+                using SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName, false);
                 DialogResult result = SelectFavoriteDialog.ShowDialog();
                 if (result == DialogResult.OK)
                 {
@@ -1953,7 +1956,7 @@ namespace HomePatrol_Sentinel
                             bool ChekcdGoogleEarth = ConditionKmlModal.Checkd_GoogleEarth;
 
                             // 条件の数値化。
-                            ExportKmlProgressForm DialogWindow = new ExportKmlProgressForm(KmlFileName, (decimal)ConditionKmlModal.Range, !ChekcdGoogleEarth);
+                            using ExportKmlProgressForm DialogWindow = new ExportKmlProgressForm(KmlFileName, (decimal)ConditionKmlModal.Range, !ChekcdGoogleEarth);
                             if (DialogWindow.ShowDialog() == DialogResult.OK)
                             {
                                 if (ChekcdGoogleEarth)
@@ -2002,13 +2005,13 @@ namespace HomePatrol_Sentinel
 
                 // データベース作成ダイアログを表示して、任意のグループを決定する準備をします。
                 // データベース変更確定作業を実施してから作業に取り掛かります。
-                ConditionDialog_Loc SelectConditionModal = new ConditionDialog_Loc();
+                using ConditionDialog_Loc SelectConditionModal = new ConditionDialog_Loc();
                 if (SelectConditionModal.ShowDialog() == DialogResult.OK)
                 {
                     // コンテキストメニュー起動なので、コンテキストメニューを呼び出したコントロール側を調べて、
                     // プレフィックスの名称を取得して選局リストダイアログを示して作業を継続します。
                     string prefixName = this.getSelectedFavoritesListName();
-                    SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName, true);
+                    using SelectFavoritesForm SelectFavoriteDialog = new SelectFavoritesForm(prefixName, true);
 
                     if (SelectFavoriteDialog.ShowDialog() == DialogResult.OK)
                     {
@@ -2023,7 +2026,7 @@ namespace HomePatrol_Sentinel
 
                         // お気に入りリストダイアログを表示して、任意の条件・グループに条件に合致する
                         // お気に入りを登録します。
-                        AddChannelsOnRangForm AddChannelsOnRangeDialog = new AddChannelsOnRangForm(favoriteList);
+                        using AddChannelsOnRangForm AddChannelsOnRangeDialog = new AddChannelsOnRangForm(favoriteList);
                         if (AddChannelsOnRangeDialog.ShowDialog() == DialogResult.OK)
                         {
                             // 管理オブジェクトを変更した場合は、データベースの変更確定を実施して、メインページの表示を復帰させておきます。

@@ -73,7 +73,7 @@ namespace HomePatrol_Sentinel
                 return;
             }
 
-            MoveSntlRootForm MoveDialog = new MoveSntlRootForm(Source, Destination);
+            using MoveSntlRootForm MoveDialog = new MoveSntlRootForm(Source, Destination);
             if (MoveDialog.ShowDialog() == DialogResult.OK)
             {
                 SntlFile.ChangeUserRoot(Destination);
@@ -84,7 +84,7 @@ namespace HomePatrol_Sentinel
 
         private void button_Reconstruct_Click(object sender, EventArgs e)
         {
-            ReconstructHomePatrolDbForm ReconstructDialog = new ReconstructHomePatrolDbForm();
+            using ReconstructHomePatrolDbForm ReconstructDialog = new ReconstructHomePatrolDbForm();
             ReconstructDialog.ShowDialog();
             if (ReconstructDialog.IsInitializeRequest())
             {

@@ -432,7 +432,7 @@ namespace HomePatrol_Sentinel
 
         private void button_AddPoi_Click(object sender, EventArgs e)
         {
-            InputPoiNameForm InputDialog = new InputPoiNameForm("", GetPoiNames());
+            using InputPoiNameForm InputDialog = new InputPoiNameForm("", GetPoiNames());
             if (InputDialog.ShowDialog() == DialogResult.OK)
             {
                 AppendPoi(InputDialog.NewName);
@@ -590,7 +590,7 @@ namespace HomePatrol_Sentinel
         private void EditFrequencies(pf_Avoids Node, string Title)
         {
             string before = FrequenciesText(Node.FrequenciesList);
-            ViewFrequenciesListForm FrequenciesDialog = new ViewFrequenciesListForm(Node.FrequenciesList, MaxFrequencies, Node, Title);
+            using ViewFrequenciesListForm FrequenciesDialog = new ViewFrequenciesListForm(Node.FrequenciesList, MaxFrequencies, Node, Title);
             if (FrequenciesDialog.ShowDialog() == DialogResult.OK && before != FrequenciesText(Node.FrequenciesList))
             {
                 Node.Modified = true;

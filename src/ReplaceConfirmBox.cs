@@ -90,7 +90,7 @@ namespace HomePatrol_Sentinel
         protected override void RenameButton_Click(object sender, EventArgs e)
         {
             string strTitle = "Enter New Name for " + DuplName + ".";
-            NewFaveFileForm frm = new NewFaveFileForm(null, strTitle, Lists);
+            using NewFaveFileForm frm = new NewFaveFileForm(null, strTitle, Lists);
             DialogResult dialogResult = frm.ShowDialog();
             // A cancelled name prompt keeps this dialog open and NewName unchanged, so the user
             // can still replace or skip.
@@ -117,7 +117,7 @@ namespace HomePatrol_Sentinel
 
         protected override void RenameButton_Click(object sender, EventArgs e)
         {
-            InputdclvSessionNameForm frm = new InputdclvSessionNameForm(DuplName, Lists, false);
+            using InputdclvSessionNameForm frm = new InputdclvSessionNameForm(DuplName, Lists, false);
             DialogResult dialogResult = frm.ShowDialog();
             if (dialogResult == DialogResult.OK)
             {
@@ -139,7 +139,7 @@ namespace HomePatrol_Sentinel
         protected override void RenameButton_Click(object sender, EventArgs e)
         {
             string strTitle = "Enter New Name for " + DuplName + ".";
-            InputActivityLogNameForm frm = new InputActivityLogNameForm(DuplName, Lists, strTitle, 64, false, false);
+            using InputActivityLogNameForm frm = new InputActivityLogNameForm(DuplName, Lists, strTitle, 64, false, false);
             DialogResult dialogResult = frm.ShowDialog();
             if (dialogResult == DialogResult.OK)
             {

@@ -53,7 +53,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private void CreateButton_Click(object sender, EventArgs e)
         {
-            NewProfileForm form = new NewProfileForm();
+            using NewProfileForm form = new NewProfileForm();
 
             // Cancelling the new-profile dialog leaves this one open.
             var ret = form.ShowDialog();

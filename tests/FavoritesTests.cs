@@ -40,7 +40,10 @@ public class FavoritesTests : IDisposable
         "BandPlan_Mot\tSiteId=301\t851006250\t854000000\t12500\t380\n" +
         "T-Freq\tTFreqId=302\tSiteId=301\t\t\t851012500\t0\n" +
         "T-Group\tTGroupId=303\tTrunkId=300\tFire\tOff\t39.960000\t-82.990000\t15.0\tCircle\t\n" +
-        "TGID\tTid=304\tTGroupId=303\tFire Disp\tOff\t1616\tALL\t3\n";
+        "TGID\tTid=304\tTGroupId=303\tFire Disp\tOff\t1616\tALL\t3\n" +
+        "Trunk\tTrunkId=400\tStateId=1\tLake Radio\tOff\t\tP25Standard\n" +
+        "Site\tSiteId=401\tTrunkId=400\tLake Site\tOff\t34.050000\t-118.250000\t10.0\tAUTO\t\t\tCircle\n" +
+        "T-Freq\tTFreqId=402\tSiteId=401\t\t\t851012500\t0\n";
 
     public FavoritesTests()
     {
@@ -212,6 +215,36 @@ public class FavoritesTests : IDisposable
         Click(editor, "OK_Button");
         freq = ((flConventional)Reload("Trip").flSystemList[0]).CGroupList[0].CFrequencyList[0];
         Assert.Equal("155225000", freq.Frequency.ToHpdbString());
+    }
+
+    [Fact]
+    public void FavoritesEditorOpensAP25SiteAndKeepsEveryValueOfAnAppendedChannel()
+    {
+        FavoriteRoot list = CreateList("Trip");
+        ((hpdbTrunk)Database.MasterDatabase.StateList[0].hpdbSystemList[2]).AppendFavorite(list);
+        Database.Save();
+        FavoritesEditor editor = Show(new FavoritesEditor("Trip"));
+
+        // The site's pages open with its band plan; a plan left empty is not saved.
+        TreeView tree = Find<TreeView>(editor, "Favorites_TreeView");
+        tree.Nodes[0].Nodes[2].Expand();
+        tree.SelectedNode = tree.Nodes[0].Nodes[2].Nodes.Cast<TreeNode>().First(n => n.Text == "Lake Site");
+        Application.DoEvents();
+        Assert.Equal(new[] { "Options", "Frequencies", "Band Plan" },
+            Find<TabControl>(editor, "Editor_TabControl").TabPages.Cast<TabPage>().Select(p => p.Text));
+
+        // A channel added with Append is a favorites entry, so its favorites-only values stay.
+        DataGridView grid = OpenChannels(editor);
+        Control panel = grid.Parent;
+        panel.GetType().GetMethod("Append_Buttun_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(panel, new object[] { null, EventArgs.Empty });
+        grid[ColumnOf<FrequencyItem>(grid), 3].Value = "155.5000";
+        grid[ColumnOf<AttenuatorItem>(grid), 3].Value = "On";
+        Click(editor, "OK_Button");
+
+        list = Reload("Trip");
+        Assert.True(((flConventional)list.flSystemList[0]).CGroupList[0].CFrequencyList[3].Attenuator.Value);
+        Assert.Null(((flTrunk)list.flSystemList[2]).SiteList[0].P25BandPlan);
     }
 
     [Fact]

@@ -87,21 +87,16 @@ public class GuiTests : IDisposable
 
     /// <summary>
     /// Answers the next visible form of type T (a dialog or a message box) from inside its own
-    /// message loop. Without a window manager nothing gives the focus back to the main window's
-    /// tree or list when the dialog closes, so that is done here, as a desktop would.
+    /// message loop. Under Mono without a window manager the focus does not come back to the main
+    /// window's tree or list when the dialog closes, and the program must not need it to.
     /// </summary>
-    private void Answer<T>(Action<T> answer) where T : Form
+    private System.Windows.Forms.Timer Answer<T>(Action<T> answer) where T : Form
     {
-        Answer(f => f is T, f => answer((T)f));
+        return Answer(f => f is T, f => answer((T)f));
     }
 
-    private void Answer(Func<Form, bool> match, Action<Form> answer)
+    private System.Windows.Forms.Timer Answer(Func<Form, bool> match, Action<Form> answer)
     {
-        Control back = null;
-        if (form != null && Tree.Focused) back = Tree;
-        if (form != null && List.Focused) back = List;
-        if (back != null) answer = Refocus(answer, back);
-
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = 50;
         timer.Tick += (s, e) =>
@@ -115,15 +110,7 @@ public class GuiTests : IDisposable
             }
         };
         timer.Start();
-    }
-
-    private static Action<Form> Refocus(Action<Form> answer, Control back)
-    {
-        return f =>
-        {
-            f.VisibleChanged += (s, e) => { if (!f.Visible) back.Focus(); };
-            answer(f);
-        };
+        return timer;
     }
 
     private void AnswerMessageBox(DialogResult result)
@@ -292,8 +279,19 @@ public class GuiTests : IDisposable
     public void GuiFileNewCreatesTheProfileAndShowsItsName()
     {
         Start();
-        Answer<NewProfileForm>(f => { f.FileNameTextBox.Text = "Trip"; Call(f, "button1_Click", f, EventArgs.Empty); });
+        NewProfileForm dialog = null;
+        Answer<NewProfileForm>(f =>
+        {
+            // A refused empty name leaves a message box owned by the dialog, which must not be
+            // left to the finalizer (under Mono that ends the program).
+            dialog = f;
+            AnswerMessageBox(DialogResult.OK);
+            Call(f, "button1_Click", f, EventArgs.Empty);
+            f.FileNameTextBox.Text = "Trip";
+            Call(f, "button1_Click", f, EventArgs.Empty);
+        });
         Click("newToolStripMenuItem_Click");
+        Assert.True(dialog.IsDisposed);
 
         Assert.Equal("Trip", Database.ProfileDatabase.ProfileName);
         Assert.True(File.Exists(Path.Combine(dir, "Profile", "Trip", "profile.cfg")));
@@ -390,13 +388,20 @@ public class GuiTests : IDisposable
     [Fact]
     public void GuiFavoritesListCreateShowsTheNewListInTreeAndList()
     {
+        // Right after the start, before any node is selected, no failure is reported.
         Start();
-        Select("Favorites Lists");
+        bool failed = false;
+        System.Windows.Forms.Timer failure = Answer(f => f.GetType().FullName.Contains("MessageBox"), f => { failed = true; f.DialogResult = DialogResult.OK; });
         AnswerName("Third");
         Click("NewFavoriteListTtoolStripButton_Click");
+        failure.Dispose();
+        Assert.False(failed);
+        Select("Favorites Lists");
+        AnswerName("Fourth");
+        Click("NewFavoriteListTtoolStripButton_Click");
 
-        Assert.Equal(new[] { "First", "Second", "Third" }, Children("Favorites Lists"));
-        Assert.Equal(new[] { "First", "Second", "Third" }, Rows());
+        Assert.Equal(new[] { "First", "Second", "Third", "Fourth" }, Children("Favorites Lists"));
+        Assert.Equal(new[] { "First", "Second", "Third", "Fourth" }, Rows());
         Assert.NotNull(Database.FavoriteDatabase.FaveDbConfig.GetEntry("Third"));
     }
 
@@ -600,12 +605,15 @@ public class GuiTests : IDisposable
         LabelEditEventArgs master = new LabelEditEventArgs(0, "Engine 1");
         Call(form, "MainListView_BeforeLabelEdit", List, master);
         Assert.True(master.CancelEdit);
+        // Under Mono a click on a selected row whose edit is cancelled ends the program.
+        Assert.False(List.LabelEdit);
 
         Select("Full Database", "Alpha", "North", "North Fire");
         AnswerFavoritesList("First");
         Click("AddFavoriteToolStripButton_Click");
         Select("Favorites Lists", "First", "North Fire", "Dispatch");
         FocusList(0);
+        Assert.True(List.LabelEdit);
         LabelEditEventArgs edit = new LabelEditEventArgs(0, "Engine 1");
         Call(form, "MainListView_BeforeLabelEdit", List, edit);
         Assert.False(edit.CancelEdit);
@@ -614,6 +622,25 @@ public class GuiTests : IDisposable
         Assert.Equal("Engine 1", List.Items[0].Text);
         Assert.Equal("Engine 1", List.Items[0].Tag.ToString());
         Assert.True(Database.IsModified());
+    }
+
+    [Fact]
+    public void GuiShowBandPlanOpensTheP25PlanOfAP25StandardSite()
+    {
+        Start();
+        hpdbTrunk radio = (hpdbTrunk)Database.MasterDatabase.StateList.Last().hpdbSystemList[1];
+        radio.SystemType.FromHpdb("P25Standard");
+        hpdbSite site = new hpdbSite(radio);
+        site.NameTag.FromHpdb("Hill Site");
+        radio.SiteList.Add(site);
+        Select("Full Database", "Alpha", "State Radio", "Hill Site");
+
+        ViewBandPlanP25Form shown = null;
+        using (Answer<ViewBandPlanP25Form>(f => { shown = f; f.Close(); }))
+        {
+            Click("showBandPlanToolStripMenuItem_Click");
+        }
+        Assert.NotNull(shown);
     }
 
     [Fact]
