@@ -8,6 +8,6 @@ namespace HomePatrol_Sentinel
     {
         public const string pcRoot = "HomePatrol";
         public const string pcPreset = "HomePatrol";
-        public const string sdRoot = "HomePatrol";
+        public const string sdRoot = "BCDx36HP";
     }
 }

@@ -181,6 +181,12 @@ public class LogsTests : IDisposable
             Get<ToolStripComboBox>(viewer, "ModeCombobox").SelectedIndex = 1;
             Assert.Equal(Lines(Path.Combine(Stored("Browse", session), "detail.log"), "Detail_"), list.Items.Count);
             Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.IsAssignableFrom<dclv_DetailBase>(i.Tag));
+
+            // A click on a detail row (with its recording) in the list enables Play.
+            list.Focus();
+            list.Items[0].Selected = true;
+            Application.DoEvents();
+            Assert.True(Get<ToolStripButton>(viewer, "PlayButton").Enabled);
         }
     }
 
