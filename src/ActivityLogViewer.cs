@@ -19,8 +19,6 @@ namespace HomePatrol_Sentinel
         /// </summary>
         private const int MaxDetailLines = 65535;
 
-        ListViewItemComparer listViewItemSorter = new ListViewItemComparer();
-
         /// <summary>
         /// Constructor
         /// </summary>
@@ -193,7 +191,6 @@ namespace HomePatrol_Sentinel
                         ListViewItem item = new ListViewItem(SessionNode.Text);
                         item.SubItems.Add(info.Exists ? info.Length.ToString() : "");
                         item.SubItems.Add(info.Exists ? info.LastWriteTime.ToString() : "");
-                        item.Tag = SessionNode;
                         alv_listView.Items.Add(item);
                     }
                 }
@@ -243,35 +240,6 @@ namespace HomePatrol_Sentinel
             {
                 SentinelMessage.Show(SntlMsgId.FailureTooBigFile, SntlMsgLevel.Warning);
             }
-        }
-
-        // Double click or Enter on a session row selects that session in the tree.
-        private void alv_listView_DoubleClick(object sender, EventArgs e)
-        {
-            if (alv_listView.SelectedItems.Count == 1)
-            {
-                TreeNode node = alv_listView.SelectedItems[0].Tag as TreeNode;
-                if (node != null)
-                {
-                    node.Parent.Expand();
-                    alv_TreeView.SelectedNode = node;
-                }
-            }
-        }
-
-        private void alv_listView_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                alv_listView_DoubleClick(sender, e);
-            }
-        }
-
-        private void alv_listView_ColumnClick(object sender, ColumnClickEventArgs e)
-        {
-            listViewItemSorter.Column = e.Column;
-            alv_listView.ListViewItemSorter = listViewItemSorter;
-            alv_listView.ListViewItemSorter = null;
         }
         #endregion
 
@@ -475,9 +443,6 @@ namespace HomePatrol_Sentinel
             this.alv_listView.TabIndex = 0;
             this.alv_listView.UseCompatibleStateImageBehavior = false;
             this.alv_listView.View = View.Details;
-            this.alv_listView.DoubleClick += new EventHandler(this.alv_listView_DoubleClick);
-            this.alv_listView.KeyDown += new KeyEventHandler(this.alv_listView_KeyDown);
-            this.alv_listView.ColumnClick += new ColumnClickEventHandler(this.alv_listView_ColumnClick);
             // 
             // ActivityLogViewer
             // 

@@ -736,21 +736,6 @@ namespace HomePatrol_Sentinel
             if (this.Text != TitleString) this.Text = TitleString;
         }
 
-        private void Application_Idle(object sender, EventArgs e)
-        {
-            ModifyTitle();
-        }
-
-        private void ProfileForm_Load(object sender, EventArgs e)
-        {
-            Application.Idle += new EventHandler(Application_Idle);
-        }
-
-        private void ProfileForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            Application.Idle -= new EventHandler(Application_Idle);
-        }
-
         /// <summary>
         /// Copies what the pages still hold into the profile. A field whose text its item refuses
         /// stops this, and the item has told the user why.
@@ -868,9 +853,7 @@ namespace HomePatrol_Sentinel
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Edit Profile";
-            this.Load += new System.EventHandler(this.ProfileForm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ProfileForm_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ProfileForm_FormClosed);
             this.panel_Buttons.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -27,7 +27,7 @@ namespace HomePatrol_Sentinel
                 // Assumes the item's owner is a SntlDB_Node; any other owner leaves this null.
                 var owner = item.owner as SntlDB_Node;
                 // The duplicate search runs only when the node's name tag has a duplication level
-                // other than NONE.
+                // other than NoProblem.
                 if( owner.NameTag.DuplicationLevel != DuplicateAlert.NoProblem )
                 {
                     // searching duplicate name 

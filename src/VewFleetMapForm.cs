@@ -73,33 +73,10 @@ namespace HomePatrol_Sentinel
             FleetMap_ListView.Columns.Add("Block", 100);
             FleetMap_ListView.Columns.Add("Size Code", 120);
 
-            // Size codes 12, 13 and 14 span 2, 4 and 8 blocks from an aligned block; the blocks a
-            // span covers after its first are drawn in gray, as the fleet map page disables them.
-            bool[] covered = new bool[fleetMap.Block.Length];
-            for (int i = 0; i < fleetMap.Block.Length; i++)
-            {
-                int span = 1;
-                switch (fleetMap.Block[i].Value)
-                {
-                    case 12: span = 2; break;
-                    case 13: span = 4; break;
-                    case 14: span = 8; break;
-                }
-                int first = i & (256 - span);
-                for (int j = 1; j < span && first + j < covered.Length; j++)
-                {
-                    covered[first + j] = true;
-                }
-            }
-
             for (int i = 0; i < fleetMap.Block.Length; i++)
             {
                 ListViewItem item = new ListViewItem("Block " + i.ToString());
                 item.SubItems.Add(fleetMap.Block[i].ToString());
-                if (covered[i])
-                {
-                    item.ForeColor = Color.Gray;
-                }
                 FleetMap_ListView.Items.Add(item);
             }
         }

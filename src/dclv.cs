@@ -11,8 +11,8 @@ namespace HomePatrol_Sentinel
 		/// <param name="folder"></param>
 		/// <returns></returns>
 		internal static string GetLastPart( string folder ) {
-			// Returns null when the path is empty or holds only backslashes. A trailing backslash
-			// is skipped, so "C:\Logs\Run1\" gives "Run1".
+			// Returns null when the path is empty or holds only separators ('\' or '/'). A trailing
+			// separator is skipped, so "C:\Logs\Run1\" gives "Run1".
 			string szLastPart = null;
 			string[] aszParts = folder.Split( new char[]{'\\', '/'} );
 			for ( int i = aszParts.Length - 1; i >= 0; i-- ) {

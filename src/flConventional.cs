@@ -8,11 +8,6 @@ namespace HomePatrol_Sentinel
 	/// </summary>
 	public class flConventional : hpdbConventional
 	{
-		public flConventional()
-			: this((HpDB_Node)null)
-		{
-
-		}
 		public flConventional(HpDB_Node parent)
 			: base(parent)
 		{

@@ -27,10 +27,6 @@ namespace HomePatrol_Sentinel
 
 		internal List<hpdbRectangle> Rectangles = new List<hpdbRectangle>();
 
-		public hpdbDepartment()
-			: this((HpDB_Node)null)
-		{
-		}
 		public hpdbDepartment(HpDB_Node parent)
 			: base(parent)
 		{

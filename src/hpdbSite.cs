@@ -249,7 +249,7 @@ namespace HomePatrol_Sentinel
 		}
 		public override bool CheckDuplicationNameTag(string name, bool bExceptMe)
 		{
-			// Names whose duplication level is NotChecked are never reported as duplicates.
+			// Names whose duplication level is NoProblem are never reported as duplicates.
 			if (NameTag.DuplicationLevel == DuplicateAlert.NoProblem)
 			{
 				return false;

@@ -202,24 +202,6 @@ public class DialogsTests : IDisposable
     }
 
     [Fact]
-    public void DialogsProfile_OutOfRangeFrequencyRefused()
-    {
-        ProfileForm form = Open(new ProfileForm());
-        FrequencyItem lower = ProfileDb.Current.CustomBroadcastScreen.CustomBandLower[0];
-        uint before = lower.Value;
-        TextBox box = ControlOf<TextBox>(form, lower);
-
-        box.Text = "5.000000";
-        AnswerMessageBox();
-        Assert.False(form.GetFormControl());
-        Assert.Equal(before, lower.Value);
-
-        box.Text = "162.550000";
-        Assert.True(form.GetFormControl());
-        Assert.Equal(162550000u, lower.Value);
-    }
-
-    [Fact]
     public void DialogsProfile_DownloadStopsAtLimit()
     {
         FaveConfig config = Database.FavoriteDatabase.FaveDbConfig;

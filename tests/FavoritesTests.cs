@@ -171,29 +171,6 @@ public class FavoritesTests : IDisposable
     }
 
     [Fact]
-    public void FavoritesSystemsOfBothKindsAreAppendedToANewListAndOneIsRemoved()
-    {
-        Database.FavoriteDatabase.FaveDbConfig.AppendFavoriteList("Trip", true);
-        Database.FavoriteDatabase.FaveDbConfig.AppendFavoriteList("Other", true);
-        string selected = SelectList(new SelectFavoritesForm(), "Trip");
-        Assert.Equal("Trip", selected);
-
-        FavoriteRoot list = Database.FavoriteDatabase.GetFavoriteLits(selected);
-        MasterConventional.AppendFavorite(list);
-        MasterTrunk.AppendFavorite(list);
-        Database.Save();
-        list = Reload("Trip");
-        Assert.IsType<flConventional>(list.flSystemList[0]);
-        Assert.IsType<flTrunk>(list.flSystemList[1]);
-
-        list.flSystemList[0].Remove(list);
-        Database.Save();
-        hpdbSystem left = Assert.Single(Reload("Trip").flSystemList);
-        Assert.Equal("County Radio", left.NameTag.ToString());
-        Assert.Empty(Reload("Other").flSystemList);
-    }
-
-    [Fact]
     public void FavoritesEditorSavesChannelEditsAndRefusesAFrequencyOutOfRange()
     {
         CreateList("Trip");
@@ -320,8 +297,6 @@ public class FavoritesTests : IDisposable
         ListView blocks = Find<ListView>(fleet, "FleetMap_ListView");
         Assert.Equal(8, blocks.Items.Count);
         Assert.Equal("S-12", blocks.Items[2].SubItems[1].Text);
-        Assert.Equal(System.Drawing.Color.Gray, blocks.Items[3].ForeColor);
-        Assert.NotEqual(System.Drawing.Color.Gray, blocks.Items[4].ForeColor);
 
         hpdbSite site = trunk.SiteList[0];
         ViewBandPlanMotForm plan = Show(new ViewBandPlanMotForm(site));

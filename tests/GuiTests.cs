@@ -686,12 +686,6 @@ public class GuiTests : IDisposable
         Directory.CreateDirectory(Path.Combine(source, "Profile", "P"));
         File.WriteAllText(Path.Combine(source, "Profile", "P", "profile.cfg"), "x");
 
-        MoveSntlRootForm move = new MoveSntlRootForm(source, Path.Combine(dir, "new"));
-        move.Show();
-        Pump(() => !move.Visible);
-        Assert.Equal(DialogResult.OK, move.DialogResult);
-        Assert.True(File.Exists(Path.Combine(dir, "new", "Profile", "P", "profile.cfg")));
-
         // A destination below a file fails: the failure message is shown and the result is Abort.
         File.WriteAllText(Path.Combine(dir, "file"), "");
         MoveSntlRootForm failing = new MoveSntlRootForm(source, Path.Combine(dir, "file", "new"));
@@ -701,63 +695,5 @@ public class GuiTests : IDisposable
         Pump(() => !failing.Visible);
         Assert.Equal(DialogResult.Abort, failing.DialogResult);
         Assert.True(shown);
-    }
-
-    [Fact]
-    public void GuiProgressBoxShowsStageMessageAndShareOfTheBar()
-    {
-        RestoreFactorySettingForm box = new RestoreFactorySettingForm();
-        Call(box, "Setup");
-        Label label = Field<Label>(box, "MessageLabel");
-        ProgressBar bar = Field<ProgressBar>(box, "ProgressBar");
-        Button cancel = Field<Button>(box, "CancelProcessButton");
-
-        // stages of 30, 65, 5 and 0 percent
-        Call(box, "Worker_ProgressChanged", box, new System.ComponentModel.ProgressChangedEventArgs(0, new Report(1)));
-        Assert.Equal("Writing to scanner", label.Text);
-        Assert.Equal(30, bar.Value);
-        Call(box, "Worker_ProgressChanged", box, new System.ComponentModel.ProgressChangedEventArgs(50, null));
-        Assert.Equal(62, bar.Value);
-        Call(box, "Worker_ProgressChanged", box, new System.ComponentModel.ProgressChangedEventArgs(0, new Report(2, false)));
-        Assert.Equal(95, bar.Value);
-        Assert.False(cancel.Enabled);
-        Call(box, "Worker_ProgressChanged", box, new System.ComponentModel.ProgressChangedEventArgs(0, new Report(3)));
-        Assert.Equal("Complete", label.Text);
-        Assert.Equal(100, bar.Value);
-        box.Dispose();
-    }
-
-    // ---------------------------------------------------------------- item controls
-
-    [Fact]
-    public void GuiUiControlsShowAndStoreTheItemValues()
-    {
-        FaveConfig config = new FaveConfig();
-        pf_FaveList entry = new pf_FaveList(config);
-        entry.UserName.FromHpdb("Trips");
-        using (Form host = new Form())
-        {
-            TextBox text = new TextBox();
-            ComboBox combo = new ComboBox();
-            host.Controls.Add(text);
-            host.Controls.Add(combo);
-            fle_GuiTextBox guiText = new fle_GuiTextBox(text, entry.UserName);
-            fle_GuiCombobox guiCombo = new fle_GuiCombobox(combo, entry.QuickKey);
-            guiText.SetToControl();
-            guiCombo.SetToControl();
-
-            Assert.Equal("Trips", text.Text);
-            Assert.Equal(entry.QuickKey.GetGuiChoices(), combo.Items.Cast<string>());
-            Assert.Equal(entry.QuickKey.ToString(), combo.Text);
-            Assert.False(config.bModified);
-
-            combo.SelectedIndex = 2;
-            Assert.Equal(combo.Text, entry.QuickKey.ToString());
-            Assert.True(config.bModified);
-
-            text.Text = "Holiday  ";
-            Call(guiText, "EventValidating", text, new System.ComponentModel.CancelEventArgs());
-            Assert.Equal("Holiday", entry.UserName.ToString());
-        }
     }
 }

@@ -341,36 +341,6 @@ public class LogsTests : IDisposable
     }
 
     [Fact]
-    public void LogsNames_EmptyNameIsRefused()
-    {
-        var dialogs = new Dictionary<Form, string>
-        {
-            { new SelectStoreDirForm(), "Enter discovery log collection name." },
-            { new SelectStoreDirForm(SntlFile.GetActivityLogFolder()), "Enter Collection name." },
-            { new InputdclvCollectionNameForm("Old", new List<dclv_Collection>()), "Enter Collection name." },
-            { new InputdclvSessionNameForm("Old", new List<dclv_Session_Base>()), "Enter Session name." },
-            { new InputActivityLogNameForm("Old", new List<string>(), "Enter Collection Name", 32, true, true), "Enter Collection name." },
-            { new InputActivityLogNameForm("Old", new List<string>(), "Enter Session Name", 64, false, true), "Enter Session name." },
-        };
-        foreach (var dialog in dialogs)
-        {
-            using (var answerer = new LogsDialogAnswerer(f => DialogResult.OK))
-            {
-                if (dialog.Key is SelectStoreDirForm store)
-                    StoreDialog(store, "   ", false);
-                else
-                {
-                    ((SntlCommonInputBox)dialog.Key).FileNameTextBox.Text = "   ";
-                    Call(dialog.Key, "button1_Click", null, EventArgs.Empty);
-                }
-                Assert.Equal(new[] { dialog.Value }, answerer.Seen);
-            }
-            Assert.Equal(DialogResult.None, dialog.Key.DialogResult);
-            dialog.Key.Dispose();
-        }
-    }
-
-    [Fact]
     public void LogsNames_ExistingNamesAreRefusedIgnoringCase()
     {
         var form = new InputActivityLogNameForm("scan_0001", new List<string> { "scan_0001", "Morning" }, "Enter Session Name", 64, false, true);

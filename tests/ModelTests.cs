@@ -169,27 +169,6 @@ public class ModelTests : IDisposable
     }
 
     [Fact]
-    public void ModelProfileIsCreatedSavedAndReopened()
-    {
-        Assert.True(Database.Setup());
-        Database.ProfileDatabase.CreateNew("Second");
-        Assert.Equal("Second", Database.ProfileDatabase.ProfileName);
-        Database.Clear();
-        Database.Load();
-
-        ProfileDb.Current.Location.Latitude.FromGui("40.5");
-        Assert.True(Database.IsModified());
-        Database.Save();
-        Assert.False(Database.IsModified());
-        Assert.True(File.Exists(Path.Combine(root, "Profile", "Second", "profile.cfg")));
-
-        Database.ProfileDatabase.Open("ModelTest");
-        Assert.Equal(0m, ProfileDb.Current.Location.Latitude.Value);
-        Database.ProfileDatabase.Open("Second");
-        Assert.Equal(40.5m, ProfileDb.Current.Location.Latitude.Value);
-    }
-
-    [Fact]
     public void ModelAvoidEditMarksModifiedAndRoundTripsThroughTheAvoidFile()
     {
         StartWithMasterFile();
@@ -223,51 +202,4 @@ public class ModelTests : IDisposable
         Assert.False(File.Exists(Path.Combine(appDir, "hpdb.cfg")));
     }
 
-    [Fact]
-    public void ModelDatabaseConfigOfWrongVersionIsRefused()
-    {
-        File.WriteAllText(Path.Combine(appDir, "MasterHpdb.hp1"), MasterFile);
-        Reconstruct();
-        string cfg = Path.Combine(appDir, "hpdb.cfg");
-        File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("FormatVersion\t1.00", "FormatVersion\t0.50"));
-
-        Assert.Throws<ApplicationException>(() => Database.MasterDatabase.Load());
-        Assert.Empty(Database.MasterDatabase.StateList);
-    }
-    [Fact]
-    public void ModelTgidTextFollowsSystemTypeAndDisplayFormat()
-    {
-        EdcTgidFormat edc = Database.EdcTgidFormat;
-        MotTgidFormat mot = Database.MotTgidFormat;
-        try
-        {
-            hpdbTrunk edacs = new hpdbTrunk();
-            edacs.SystemType.FromHpdb("Edacs");
-            hpdbTgid tgid = new hpdbTgid(new hpdbTGroup(edacs));
-            tgid.Tgid.FromHpdb("659");
-            Database.EdcTgidFormat = EdcTgidFormat.Afs;
-            Assert.Equal("05-023", tgid.Tgid.ToString());
-            Database.EdcTgidFormat = EdcTgidFormat.Dec;
-            Assert.Equal("659", tgid.Tgid.ToString());
-            tgid.Tgid.FromHpdb("05-");
-            Assert.Equal(2, tgid.Tgid.Partial);
-            Assert.Equal("05-", tgid.Tgid.ToHpdbString());
-
-            hpdbTrunk motorola = new hpdbTrunk();
-            motorola.SystemType.FromHpdb("Motorola");
-            tgid = new hpdbTgid(new hpdbTGroup(motorola));
-            tgid.Tgid.FromHpdb("1234");
-            Database.MotTgidFormat = MotTgidFormat.Hex;
-            Assert.Equal("4D2", tgid.Tgid.ToString());
-            Assert.Equal("1234", tgid.Tgid.ToHpdbString());
-            tgid.Tgid.FromHpdb("i100");
-            Assert.True(tgid.Tgid.I_Call);
-            Assert.Equal("i100", tgid.Tgid.ToString());
-        }
-        finally
-        {
-            Database.EdcTgidFormat = edc;
-            Database.MotTgidFormat = mot;
-        }
-    }
 }

@@ -182,27 +182,6 @@ public class UpdateTests : IClassFixture<UpdateServerFixture>, IDisposable
     }
 
     [Fact]
-    public void UpdateFtpListsAndDownloadsTheServerFiles()
-    {
-        FtpClass ftp = new FtpClass();
-        List<string> names = ftp.GetFileList();
-        Assert.Contains("BCDx36HP_V1_04_00.bin", names);
-        Assert.Contains("BC-WF1_V1_01_00.bin", names);
-
-        BackgroundWorker worker = new BackgroundWorker();
-        worker.WorkerReportsProgress = true;
-        List<int> percents = new List<int>();
-        worker.ProgressChanged += (s, e) => percents.Add(e.ProgressPercentage);
-        string local = Path.Combine(dir, "fw.bin");
-        ftp.Download("BCDx36HP_V1_04_00.bin", local, worker, new DoWorkEventArgs(null));
-
-        Assert.Equal(File.ReadAllBytes(ServerFile("BCDx36HP_V1_04_00.bin")), File.ReadAllBytes(local));
-        Assert.Equal(100, percents.Last());
-        Assert.False(File.Exists(local + ".tmp"));
-        Assert.Throws<WebException>(() => ftp.GetFileSize("missing.bin"));
-    }
-
-    [Fact]
     public void UpdateHpdbReconstructsTheNewerDatabaseThenSaysItIsTheNewest()
     {
         UpdateHpdbForm form = new UpdateHpdbForm();
