@@ -286,8 +286,8 @@ public class DialogsTests : IDisposable
         Answer(f => f is AlertOptionDialogbox, f =>
         {
             AlertOptionDialogbox d = (AlertOptionDialogbox)f;
-            d.comboBox_Tone.SelectedItem = "5";
-            d.comboBox_Volume.SelectedItem = "12";
+            d.comboBox_First.SelectedItem = "5";
+            d.comboBox_Second.SelectedItem = "12";
             d.button_OK.PerformClick();
         });
         ClickCell(grid, tone, 3);
@@ -299,8 +299,8 @@ public class DialogsTests : IDisposable
         Answer(f => f is AlertLightOptionDialogbox, f =>
         {
             AlertLightOptionDialogbox d = (AlertLightOptionDialogbox)f;
-            d.comboBox_Color.SelectedItem = "Red";
-            d.comboBox_Pattern.SelectedItem = "Fast Blink";
+            d.comboBox_First.SelectedItem = "Red";
+            d.comboBox_Second.SelectedItem = "Fast Blink";
             d.button_OK.PerformClick();
         });
         ClickCell(grid, light, 3);
