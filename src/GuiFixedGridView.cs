@@ -19,6 +19,9 @@ namespace HomePatrol_Sentinel
 		private DataGridView control;
 		private SntlDB_Node Parent;
 		private bool bVariableRows;
+		// The text refused last in this edit. Under a window manager Mono validates it again when
+		// the window is activated after the message closes; it is refused again without a message.
+		private string Refused;
 
 		public DataGridView grid
 		{
@@ -41,6 +44,7 @@ namespace HomePatrol_Sentinel
 
 			this.control.CellContentClick += new DataGridViewCellEventHandler(this.CellContentClick);
 			this.control.CellValidating += new DataGridViewCellValidatingEventHandler(this.CellValidating);
+			this.control.CellBeginEdit += delegate { Refused = null; };
 
 		}
 
@@ -106,7 +110,7 @@ namespace HomePatrol_Sentinel
 					ItemClass item = DGV[e.ColumnIndex, e.RowIndex].Tag as ItemClass;
 					// Trailing spaces are dropped so "Name " and "Name" count as the same value.
 					string val = cell.EditedFormattedValue.ToString().TrimEnd(' ');
-					bool isValid = item.IsValidated(val);
+					bool isValid = val != Refused && item.IsValidated(val);
 
 					if (isValid && IsExist(e.ColumnIndex, e.RowIndex, val))
 					{
@@ -134,6 +138,7 @@ namespace HomePatrol_Sentinel
 						// Then cancel to edit a value.
 						//
 						e.Cancel = true;
+						Refused = val;
 						// Putting the cursor back on the rejected cell and reopening the editor
 						// keeps the user there until the value is fixed.
 						DGV.CurrentCell = DGV[e.ColumnIndex, e.RowIndex];

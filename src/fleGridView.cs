@@ -22,6 +22,10 @@ namespace HomePatrol_Sentinel
 
         private bool bVariableRows;
 
+        // The text refused last in this edit. Under a window manager Mono validates it again when
+        // the window is activated after the message closes; it is refused again without a message.
+        private string Refused;
+
         #region FunctionPublic
         public fleGridView(DataGridView control, fleTreeView TreeView, TParent Parent, List<TChildren> items, bool bVariableRows)
         {
@@ -49,6 +53,7 @@ namespace HomePatrol_Sentinel
 
             this.control.CellContentClick += new DataGridViewCellEventHandler(CellContentClick);
             this.control.CellValidating += new DataGridViewCellValidatingEventHandler(CellValidating);
+            this.control.CellBeginEdit += delegate { Refused = null; };
         }
         void CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -119,7 +124,7 @@ namespace HomePatrol_Sentinel
                     // count in the duplicate check.
                     Input = Input.TrimEnd(' ');
 
-                    bool valid = xth.IsValidated(Input);
+                    bool valid = Input != Refused && xth.IsValidated(Input);
 
                     if (valid)
                     {
@@ -144,6 +149,7 @@ namespace HomePatrol_Sentinel
                         // Cancelling, then reselecting the cell and reopening the editor keeps the
                         // user in the bad cell until the value is valid or the edit is dropped.
                         e.Cancel = true;
+                        Refused = Input;
                         d.CurrentCell = d[e.ColumnIndex, e.RowIndex];
                         d.BeginEdit(true);
                     }

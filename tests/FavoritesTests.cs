@@ -195,6 +195,46 @@ public class FavoritesTests : IDisposable
     }
 
     [Fact]
+    public void FavoritesEditorShowsAWrongValueOnceThenTakesTheFixedOne()
+    {
+        CreateList("Trip");
+        FavoritesEditor editor = new FavoritesEditor("Trip");
+        DataGridView grid = OpenChannels(editor);
+        int shown = 0;
+        Timer timer = new Timer();
+        timer.Interval = 50;
+        timer.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName.Contains("MessageBox")).ToList())
+            {
+                shown++;
+                box.DialogResult = DialogResult.OK;
+            }
+        };
+        timer.Start();
+        grid.Select();
+        grid.CurrentCell = grid[ColumnOf<FrequencyItem>(grid), 0];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = "1500";
+        Assert.False(grid.EndEdit());
+        Assert.Equal(1, shown);
+
+        // Under a window manager the editor is activated again after the message, and Mono
+        // leaves the grid, which validates the same text once more.
+        Find<TreeView>(editor, "Favorites_TreeView").Select();
+        Application.DoEvents();
+        Assert.Equal(1, shown);
+        Assert.True(grid.IsCurrentCellInEditMode);
+
+        grid.EditingControl.Text = "155.4";
+        Assert.True(grid.EndEdit());
+        timer.Dispose();
+        Click(editor, "OK_Button");
+        Assert.Equal(1, shown);
+        Assert.Equal("155400000", ((flConventional)Reload("Trip").flSystemList[0]).CGroupList[0].CFrequencyList[0].Frequency.ToHpdbString());
+    }
+
+    [Fact]
     public void FavoritesEditorOpensAP25SiteAndKeepsEveryValueOfAnAppendedChannel()
     {
         FavoriteRoot list = CreateList("Trip");
