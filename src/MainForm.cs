@@ -42,6 +42,10 @@ namespace HomePatrol_Sentinel
         public MainForm()
         {
             this.InitializeComponent();
+            // After a left click, Mono's ListView keeps a stale focus flag on its item area, so a
+            // later right click leaves the focus where it was; the menus act on the focused one of
+            // the tree and the list, so any click on the list focuses it, as on Windows.
+            this.MainListView.MouseDown += delegate { this.MainListView.Focus(); };
         }
 
         /// <summary>

@@ -231,6 +231,19 @@ public class GuiTests : IDisposable
         Pump(() => List.Focused, 2000);
     }
 
+    /// <summary>
+    /// A mouse button (WM_LBUTTONDOWN or WM_RBUTTONDOWN) pressed on a row of the list, delivered
+    /// to the list's item area as Mono's X11 driver delivers it.
+    /// </summary>
+    private void Press(int message, int row)
+    {
+        Control items = Field<Control>(List, "item_control");
+        System.Drawing.Rectangle r = List.Items[row].Bounds;
+        Call(items, "WndProc", Message.Create(items.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 2), (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + 10))));
+        items.Capture = false;
+        Application.DoEvents();
+    }
+
     private string[] Rows()
     {
         return List.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -553,7 +566,12 @@ public class GuiTests : IDisposable
         Assert.False(second.Monitor);
         Assert.False(second.Download);
 
-        FocusList(1);
+        // A left click on a row, a click on the tree, then a right click on the other row: the
+        // menus act on the right-clicked row.
+        Press(0x0201, 0);
+        Select("Favorites Lists");
+        Press(0x0204, 1);
+        Call(form, "monitorFavoritesListToolStripMenuItem_DropDownOpening", form, EventArgs.Empty);
         Call(form, "onoff_monitorFavoritesList_Click", Field<ToolStripMenuItem>(form, "on_monitorFavoritesListToolStripMenuItem"), EventArgs.Empty);
         Assert.True(second.Monitor);
         Assert.True(second.Download);
