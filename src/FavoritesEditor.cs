@@ -174,13 +174,17 @@ namespace HomePatrol_Sentinel
 
         /// <summary>
         /// The pages of the node being left are copied back first, so its edits are kept when
-        /// another node's pages replace them.
+        /// another node's pages replace them. A grid cell that keeps a refused value keeps this node.
         /// </summary>
         private void Favorites_TreeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
             try
             {
                 GetFormControl();
+            }
+            catch (OperationCanceledException)
+            {
+                e.Cancel = true;
             }
             catch (Exception Ex)
             {

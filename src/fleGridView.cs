@@ -263,7 +263,12 @@ namespace HomePatrol_Sentinel
         }
         public void GetFormControl()
         {
-            control.EndEdit();
+            // A cell that keeps a refused value stops the copy, so the caller keeps the page and
+            // the user stays in the cell.
+            if (!control.EndEdit())
+            {
+                throw new OperationCanceledException();
+            }
             // The list is rebuilt in grid order, so row moves and deletes made in the grid become
             // the new order of the items.
             items.Clear();

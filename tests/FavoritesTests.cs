@@ -226,6 +226,21 @@ public class FavoritesTests : IDisposable
         Assert.Equal(1, shown);
         Assert.True(grid.IsCurrentCellInEditMode);
 
+        // A click on another node keeps the editor on this node, with its page and the edit.
+        TreeView tree = Find<TreeView>(editor, "Favorites_TreeView");
+        TreeNode node = tree.SelectedNode;
+        System.Drawing.Rectangle r = tree.Nodes[0].Bounds;
+        foreach (int message in new[] { 0x0201, 0x0202 })
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
+                new object[] { Message.Create(tree.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + 5))) });
+        }
+        tree.Capture = false;
+        Application.DoEvents();
+        Assert.Same(node, tree.SelectedNode);
+        Assert.False(grid.IsDisposed);
+        Assert.True(grid.IsCurrentCellInEditMode);
+
         grid.EditingControl.Text = "155.4";
         Assert.True(grid.EndEdit());
         timer.Dispose();
