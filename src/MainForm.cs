@@ -42,10 +42,17 @@ namespace HomePatrol_Sentinel
         public MainForm()
         {
             this.InitializeComponent();
-            // After a left click, Mono's ListView keeps a stale focus flag on its item area, so a
-            // later right click leaves the focus where it was; the menus act on the focused one of
-            // the tree and the list, so any click on the list focuses it, as on Windows.
-            this.MainListView.MouseDown += delegate { this.MainListView.Focus(); };
+            // After a left click, Mono's ListView keeps a stale focus flag on its item area, and
+            // ending its rename box gives it the focus back, so a later click on the list or the
+            // tree leaves the focus where it was; the menus act on the focused one of the two, so
+            // any click on either focuses it, as on Windows, and Select All then follows the focus.
+            MouseEventHandler focus = delegate(object sender, MouseEventArgs e)
+            {
+                ((Control)sender).Focus();
+                this.selectAllToolStripMenuItem.Enabled = this.MainListView.Focused;
+            };
+            this.MainListView.MouseDown += focus;
+            this.MainTreeView.MouseDown += focus;
         }
 
         /// <summary>
@@ -729,6 +736,18 @@ namespace HomePatrol_Sentinel
                 // on the clicked node. GetNodeAt returns null over empty space, which clears the
                 // selection.
                 this.MainTreeView.SelectedNode = this.MainTreeView.GetNodeAt(e.X, e.Y);
+            }
+            else if (Control.MouseButtons == MouseButtons.None)
+            {
+                // Ending the list's rename box on this click makes Mono handle the release of the
+                // button before its press, so the tree misses the release that selects the node
+                // whose name was clicked and that ends its hold on the mouse; both are done here.
+                this.MainTreeView.Capture = false;
+                TreeNode node = this.MainTreeView.GetNodeAt(e.X, e.Y);
+                if (node != null && node.Bounds.Contains(e.Location))
+                {
+                    this.MainTreeView.SelectedNode = node;
+                }
             }
         }
 

@@ -244,6 +244,23 @@ public class GuiTests : IDisposable
         Application.DoEvents();
     }
 
+    /// <summary>
+    /// A mouse button pressed on a tree node, delivered to the tree as Mono's X11 driver delivers
+    /// it; the release of a left click is already waiting, as in a quick click.
+    /// </summary>
+    private void PressTree(int message, TreeNode node)
+    {
+        System.Drawing.Rectangle r = node.Bounds;
+        IntPtr at = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + 5));
+        if (message == 0x0201)
+        {
+            Tree.BeginInvoke((Action)(() => Call(Tree, "WndProc", Message.Create(Tree.Handle, 0x0202, IntPtr.Zero, at))));
+        }
+        Call(Tree, "WndProc", Message.Create(Tree.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 2), at));
+        Tree.Capture = false;
+        Application.DoEvents();
+    }
+
     private string[] Rows()
     {
         return List.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -588,6 +605,39 @@ public class GuiTests : IDisposable
         Assert.True(second.Download);
         Call(form, "onoff_monitorFavoritesList_Click", Field<ToolStripMenuItem>(form, "off_monitorFavoritesListToolStripMenuItem"), EventArgs.Empty);
         Assert.False(second.Monitor);
+    }
+
+    [Fact]
+    public void GuiClicksOnTheTreeAfterTheRenameBoxActOnTheClickedNode()
+    {
+        Start();
+        Select("Full Database", "Alpha", "North", "North Fire");
+        AnswerFavoritesList("First");
+        Click("AddFavoriteToolStripButton_Click");
+
+        // The rename box on a channel, then a right click on another list: the menus act on it.
+        Select("Favorites Lists", "First", "North Fire", "Dispatch");
+        FocusList(0);
+        List.Items[0].BeginEdit();
+        PressTree(0x0204, Node("Favorites Lists", "Second"));
+        Assert.True(Tree.Focused);
+        Call(form, "onoff_monitorFavoritesList_Click", Field<ToolStripMenuItem>(form, "on_monitorFavoritesListToolStripMenuItem"), EventArgs.Empty);
+        Assert.True(Database.FavoriteDatabase.FaveDbConfig.GetEntry("Second").Monitor);
+
+        // The rename box again, then a left click on another node: its rows are shown.
+        Select("Favorites Lists", "First", "North Fire", "Dispatch");
+        FocusList(0);
+        List.Items[0].BeginEdit();
+        PressTree(0x0201, Node("Favorites Lists"));
+        Assert.Equal(new[] { "First", "Second" }, Rows());
+
+        // A right click on the row already selected, after the tree: Select All selects all rows.
+        Press(0x0201, 0);
+        Select("Favorites Lists");
+        Press(0x0204, 0);
+        Assert.True(Field<ToolStripMenuItem>(form, "selectAllToolStripMenuItem").Enabled);
+        Click("selectAllToolStripMenuItem_Click");
+        Assert.Equal(2, List.SelectedItems.Count);
     }
 
     // ---------------------------------------------------------------- list and tree editing
