@@ -53,6 +53,17 @@ namespace HomePatrol_Sentinel
             };
             this.MainListView.MouseDown += focus;
             this.MainTreeView.MouseDown += focus;
+            // Mono's ListView opens the rename box on a press of any button over a selected row,
+            // which takes the focus the menus test; as on Windows, only the left button does so.
+            // (Cancelling it in BeforeLabelEdit would let the release end the program.)
+            this.MainListView.MouseDown += delegate(object sender, MouseEventArgs e)
+            {
+                if (e.Button != MouseButtons.Left && this.MainListView.LabelEdit)
+                {
+                    this.MainListView.LabelEdit = false;
+                    this.MainListView.BeginInvoke((MethodInvoker)delegate { this.MainListView.LabelEdit = true; });
+                }
+            };
         }
 
         /// <summary>

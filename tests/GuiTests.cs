@@ -638,6 +638,17 @@ public class GuiTests : IDisposable
         Assert.True(Field<ToolStripMenuItem>(form, "selectAllToolStripMenuItem").Enabled);
         Click("selectAllToolStripMenuItem_Click");
         Assert.Equal(2, List.SelectedItems.Count);
+
+        // A right click on a channel row already selected opens no rename box, so the menus act
+        // on the rows; a second left click on it still opens the rename box.
+        Select("Favorites Lists", "First", "North Fire", "Dispatch");
+        Press(0x0201, 0);
+        Press(0x0204, 0);
+        Assert.True(List.Focused);
+        Click("selectAllToolStripMenuItem_Click");
+        Assert.Equal(3, List.SelectedItems.Count);
+        Press(0x0201, 0);
+        Assert.False(List.Focused);
     }
 
     // ---------------------------------------------------------------- list and tree editing
