@@ -349,6 +349,10 @@ namespace HomePatrol_Sentinel
                 this.bInitializeRequest = true;
                 this.DialogResult = DialogResult.OK;
             }
+            catch (OperationCanceledException)
+            {
+                // A grid cell keeps a refused value, whose own message has been shown: the editor stays.
+            }
             catch (Exception Ex)
             {
                 SentinelMessage.Show(SntlMsgId.FailureSaveFaveList, Ex.Message);

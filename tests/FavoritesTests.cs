@@ -241,6 +241,11 @@ public class FavoritesTests : IDisposable
         Assert.False(grid.IsDisposed);
         Assert.True(grid.IsCurrentCellInEditMode);
 
+        // OK keeps the editor and the edit too, with no second message.
+        Click(editor, "OK_Button");
+        Assert.Equal(1, shown);
+        Assert.True(grid.IsCurrentCellInEditMode);
+
         grid.EditingControl.Text = "155.4";
         Assert.True(grid.EndEdit());
         timer.Dispose();
