@@ -143,6 +143,12 @@ namespace HomePatrol_Sentinel
 						// keeps the user there until the value is fixed.
 						DGV.CurrentCell = DGV[e.ColumnIndex, e.RowIndex];
 						DGV.BeginEdit(true);
+						// Mono validates the edit box after the grid refused its text on leaving;
+						// refusing there too keeps the focus in the cell, and the click elsewhere
+						// from pressing the control it landed on, unless that control causes no
+						// validation, as Cancel.
+						DGV.EditingControl.Validating -= KeepRefused;
+						DGV.EditingControl.Validating += KeepRefused;
 					}
 				}
 			}
@@ -150,6 +156,12 @@ namespace HomePatrol_Sentinel
 			{
 					
 			}		
+		}
+
+		private void KeepRefused(Object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			e.Cancel = control.IsCurrentCellInEditMode && ((Control)sender).Text.TrimEnd(' ') == Refused
+				&& control.FindForm().ActiveControl.CausesValidation;
 		}
 
 		public void SetToControl()

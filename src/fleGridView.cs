@@ -152,12 +152,23 @@ namespace HomePatrol_Sentinel
                         Refused = Input;
                         d.CurrentCell = d[e.ColumnIndex, e.RowIndex];
                         d.BeginEdit(true);
+                        // Mono validates the edit box after the grid refused its text on leaving;
+                        // refusing there too keeps the focus in the cell, and the click elsewhere
+                        // from pressing the control it landed on, unless that control causes no
+                        // validation, as Cancel.
+                        d.EditingControl.Validating -= KeepRefused;
+                        d.EditingControl.Validating += KeepRefused;
                     }
                 }
             }
             catch (Exception)
             {
             }
+        }
+        void KeepRefused(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            e.Cancel = control.IsCurrentCellInEditMode && ((Control)sender).Text.TrimEnd(' ') == Refused
+                && control.FindForm().ActiveControl.CausesValidation;
         }
         public void SetToControl()
         {

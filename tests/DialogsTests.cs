@@ -202,6 +202,30 @@ public class DialogsTests : IDisposable
     }
 
     [Fact]
+    public void DialogsProfile_RefusedRangeKeepsTheUserInTheCell()
+    {
+        ProfileForm form = Open(new ProfileForm());
+        DataGridView search = GridOf(form, "Custom Search");
+        Button save = Field<Button>(form, "button_Save");
+        search.CurrentCell = search[1, 2];
+        search.BeginEdit(true);
+        Control box = search.EditingControl;
+        foreach (int message in new[] { 0x0201, 0x0202 })
+        {
+            Call(box, "WndProc", Message.Create(box.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)0x50005));
+        }
+        box.Text = "7777";
+
+        // A press on Save, whose release the message takes: the user stays in the cell's edit
+        // box, and Save is not pressed.
+        AnswerMessageBox();
+        Call(save, "WndProc", Message.Create(save.Handle, 0x0201, (IntPtr)1, (IntPtr)0x50005));
+        Assert.Same(box, form.ActiveControl);
+        Assert.False(save.Capture);
+        Assert.Equal(29700000u, ProfileDb.Current.CustomSearchs.List[2].Lower.Value);
+    }
+
+    [Fact]
     public void DialogsProfile_DownloadStopsAtLimit()
     {
         FaveConfig config = Database.FavoriteDatabase.FaveDbConfig;

@@ -100,6 +100,19 @@ public class FavoritesTests : IDisposable
         return (T)Assert.Single(parent.Controls.Find(name, true));
     }
 
+    /// <summary>
+    /// Sends the given mouse messages to a control at a point of its own, as a click there does.
+    /// </summary>
+    private static void Press(Control control, int x, int y, params int[] messages)
+    {
+        foreach (int message in messages)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control,
+                new object[] { Message.Create(control.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)((y << 16) | x)) });
+        }
+        Application.DoEvents();
+    }
+
     private static void Click(Control parent, string name)
     {
         Find<Button>(parent, name).PerformClick();
@@ -230,11 +243,7 @@ public class FavoritesTests : IDisposable
         TreeView tree = Find<TreeView>(editor, "Favorites_TreeView");
         TreeNode node = tree.SelectedNode;
         System.Drawing.Rectangle r = tree.Nodes[0].Bounds;
-        foreach (int message in new[] { 0x0201, 0x0202 })
-        {
-            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
-                new object[] { Message.Create(tree.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + 5))) });
-        }
+        Press(tree, r.X + 5, r.Y + r.Height / 2, 0x0201, 0x0202);
         tree.Capture = false;
         Application.DoEvents();
         Assert.Same(node, tree.SelectedNode);
@@ -246,11 +255,26 @@ public class FavoritesTests : IDisposable
         Assert.Equal(1, shown);
         Assert.True(grid.IsCurrentCellInEditMode);
 
+        // Another wrong value left without Enter, then a press on OK (the message takes its
+        // release): the message shows once and the user stays in the cell's edit box.
+        Button ok = Find<Button>(editor, "OK_Button");
+        Press(grid.EditingControl, 5, 5, 0x0201, 0x0202);
+        grid.EditingControl.Text = "7777";
+        Press(ok, 5, 5, 0x0201);
+        Assert.Equal(2, shown);
+        Assert.Same(grid.EditingControl, editor.ActiveControl);
+        Assert.False(ok.Capture);
+        // Cancel, which causes no validation, is still pressed.
+        Button cancel = Find<Button>(editor, "Cancel_Button");
+        Press(cancel, 5, 5, 0x0201);
+        Assert.True(cancel.Capture);
+        cancel.Capture = false;
+
         grid.EditingControl.Text = "155.4";
         Assert.True(grid.EndEdit());
         timer.Dispose();
         Click(editor, "OK_Button");
-        Assert.Equal(1, shown);
+        Assert.Equal(2, shown);
         Assert.Equal("155400000", ((flConventional)Reload("Trip").flSystemList[0]).CGroupList[0].CFrequencyList[0].Frequency.ToHpdbString());
     }
 
