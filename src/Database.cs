@@ -51,9 +51,9 @@ namespace HomePatrol_Sentinel
 
                 if (string.IsNullOrEmpty(SntlFile.CurrentProfileName))
                 {
-                    ProfileDatabase.CreateNew(DefaultProfileName);
+                    SntlFile.ChangeProfile(DefaultProfileName);
                 }
-                else if (!File.Exists(SntlFile.GetProfileFileName()))
+                if (!File.Exists(SntlFile.GetProfileFileName()))
                 {
                     ProfileDatabase.CreateNew(SntlFile.CurrentProfileName);
                 }

@@ -191,6 +191,21 @@ public class ModelTests : IDisposable
         Assert.True(trunk.TGroupList[0].TgidList[0].IsAvoid());
     }
 
+    [Fact]
+    public void ModelSetupWithNoProfileSelectedOpensTheExistingDefaultProfileAsItIs()
+    {
+        Database.ProfileDatabase.CreateNew(Database.DefaultProfileName);
+        string path = SntlFile.GetProfileFileName();
+        File.AppendAllText(path, "Changed\n");
+        string changed = File.ReadAllText(path);
+
+        SntlFile.ChangeProfile("");
+        Assert.True(Database.Setup());
+
+        Assert.Equal(Database.DefaultProfileName, SntlFile.CurrentProfileName);
+        Assert.Equal(changed, File.ReadAllText(path));
+    }
+
     [Theory]
     [InlineData("FormatVersion\t1.00", "FormatVersion\t0.50")]
     [InlineData("TargetModel\tBCDx36HP", "TargetModel\tOther")]
