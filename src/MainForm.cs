@@ -170,6 +170,9 @@ namespace HomePatrol_Sentinel
             // ツリービューを作成します。
             this.GuiTreeView = new GuiTreeView(this.MainTreeView);
             this.GuiTreeView.AddFavoriteList();
+            // The rows of the cleared database are dropped until a node is chosen again.
+            this.MainListView.Items.Clear();
+            this.MainListView.Visible = false;
 
             // ツリービューのフォーカスを設定して、ボタンおよびメニューの使用可能・不可能を決定します。
             this.GuiTreeView.Focus();

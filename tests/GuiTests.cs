@@ -301,6 +301,12 @@ public class GuiTests : IDisposable
 
         Select("Favorites Lists");
         Assert.Equal(new[] { "First", "Second" }, Rows());
+
+        // The rebuild after the editor, Sort or Import drops the rows of the cleared database.
+        Call(form, "Initialize");
+        Assert.Empty(Rows());
+        Select("Favorites Lists");
+        Assert.Same(Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List[1], List.Items[1].Tag);
     }
 
     // ---------------------------------------------------------------- file
