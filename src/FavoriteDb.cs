@@ -249,10 +249,13 @@ namespace HomePatrol_Sentinel
                                     // The name is cleared so that CopyFile allocates a fresh file
                                     // name for the entry.
                                     DestinationFavorites.FileName.FromHpdb("");
+                                    string sourceFileName = SourceFavorites.FileName.ToString();
                                     CopyFile(DestinationList, SourceFavorites, DestinationFolder, SourceFolder);
                                     // Settings are copied after CopyFile so the destination takes
                                     // the source's newly allocated file name.
                                     SourceFavorites.CopyTo(DestinationFavorites);
+                                    // The source entry keeps its own file name.
+                                    SourceFavorites.FileName.FromHpdb(sourceFileName);
                                 }
                                 break;
 
