@@ -109,9 +109,9 @@ namespace HomePatrol_Sentinel
 
 			try
 			{
-				// Opens in append mode, so the header and a new record are added after any
+				// Opens in overwrite mode, so the header and a new record replace any
 				// existing content.
-				Writer = new StreamWriter( Path, true, Encoding.ASCII );
+				Writer = new StreamWriter( Path, false, Encoding.ASCII );
 
 				SntlFileHeader.Write( Writer, SntlFileType.HomePatrol_Info );
 
