@@ -25,14 +25,15 @@ namespace HomePatrol_Sentinel
 
         #region Common
         /// <summary>
-        /// LocateMeList is not emptied here, so a repeated Reconstruct appends to entries already
-        /// held.
+        /// LocateMeList is emptied here as well, so a repeated Reconstruct starts from no
+        /// entries.
         /// </summary>
         public override void Clear()
         {
             //--- Clear all the data ---
             this.hpdbFileInfo = new hpdbFileInfo();
             StateList.Clear();
+            LocateMeList.Clear();
         }
 
         /// <summary>
@@ -396,13 +397,13 @@ namespace HomePatrol_Sentinel
         }
 
         /// <summary>
-        /// Removes only *.config and *.hpd in the app folder; the avoid files in the user folder
+        /// Removes only *.cfg and *.hpd in the app folder; the avoid files in the user folder
         /// stay.
         /// </summary>
         private void RemoveMasterHpdb(BackgroundWorker worker, DoWorkEventArgs Event)
         {
             //--- Delete the config file first ---
-            string[] FileList = Directory.GetFiles(SntlFile.GetAppHpdbDirName(), "*.config");
+            string[] FileList = Directory.GetFiles(SntlFile.GetAppHpdbDirName(), "*.cfg");
             foreach (string FileName in FileList)
                 FileLib.ForceDelete(FileName);
 
@@ -415,7 +416,7 @@ namespace HomePatrol_Sentinel
         private void AllowFullAccess(BackgroundWorker worker, DoWorkEventArgs Event)
         {
             //--- Change the file attribute first ---
-            string[] FileList = Directory.GetFiles(SntlFile.GetAppHpdbDirName(), "*.config");
+            string[] FileList = Directory.GetFiles(SntlFile.GetAppHpdbDirName(), "*.cfg");
             foreach (string FileName in FileList)
                 FileLib.AllowFullAccess(FileName);
 
@@ -739,9 +740,11 @@ namespace HomePatrol_Sentinel
         /// <returns></returns>
         private bool IsOldHpdb(string DestinationFile)
         {
-            // Reading the device header fails if the file is missing, and the caller lets that
-            // exception through.
+            // A missing device file counts as old, so the data is written to a fresh device.
             bool Result = false;
+
+            if (!File.Exists(DestinationFile))
+                return true;
 
             SntlFileHeader FileHeader = new SntlFileHeader(SntlFileType.Hpdb_Config);
             FileHeader.ReadFile(DestinationFile);

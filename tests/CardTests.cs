@@ -270,7 +270,7 @@ public class CardTests : IDisposable
     }
 
     [Fact]
-    public void CardEmptyOrWrongFolder_IsNotOfferedAndWritingToItFailsWithTheProgramsMessage()
+    public void CardEmptyOrWrongFolder_IsNotOfferedAndWritingToItMakesAFreshCard()
     {
         // Empty setting: no drive list entry, so OK stays disabled.
         HomePatrol_Sentinel.Properties.Settings.Default.CardFolder = "";
@@ -291,7 +291,7 @@ public class CardTests : IDisposable
         HomePatrol_Sentinel.Properties.Settings.Default.CardFolder = Path.Combine(dir, "missing");
         Assert.Empty(SntlFile.SearchHomePatrolDrive(true));
 
-        // Written to all the same, the transfer stops with the program's failure message.
+        // Written to all the same, as to a fresh card, the card's folders and list file are made.
         HomePatrol_Sentinel.Properties.Settings.Default.CardFolder = wrong;
         SntlFile.ChangeTargetRootDirName(all[0]);
         Assert.Equal(Path.Combine(wrong, Model.sdRoot), SntlFile.GetTargetRootDirName());
@@ -300,9 +300,10 @@ public class CardTests : IDisposable
         using (var answers = new CardAnswerer())
         using (var access = new AccessHomePatrolForm(true, new Option_WriteToHp()))
         {
-            Assert.Equal(DialogResult.Abort, access.ShowDialog());
-            Assert.StartsWith(SentinelMessage.GetMessage(SntlMsgId.FailureWriteToHp), answers.Messages.Single());
+            answers.On<AccessHomePatrolForm>(f => { });
+            Assert.Equal(DialogResult.OK, access.ShowDialog());
         }
+        Assert.True(File.Exists(Path.Combine(wrong, Model.sdRoot, "favorites_lists", "f_list.cfg")));
     }
 }
 
