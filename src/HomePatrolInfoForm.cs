@@ -156,15 +156,18 @@ namespace HomePatrol_Sentinel
 
                     // Bytes to MB by dividing by 1024 twice, e.g. 4,026,531,840 bytes shows as
                     // "3840.0".
-                    double size = dRive.TotalSize / (double)1024 / (double)1024;
+                    if (dRive.IsReady)
+                    {
+                        double size = dRive.TotalSize / (double)1024 / (double)1024;
 
-                    TotalSize_Label.Text = size.ToString("F1");
+                        TotalSize_Label.Text = size.ToString("F1");
 
 
 
-                    double free = dRive.TotalFreeSpace / (double)1024 / (double)1024;
+                        double free = dRive.TotalFreeSpace / (double)1024 / (double)1024;
 
-                    FreeSpace_Label.Text = free.ToString("F1");
+                        FreeSpace_Label.Text = free.ToString("F1");
+                    }
 
                 }
 
