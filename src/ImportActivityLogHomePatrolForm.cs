@@ -126,6 +126,7 @@ namespace HomePatrol_Sentinel
                 }
                 string FileName = System.IO.Path.GetFileName(src1);
                 string dst = backup + "\\" + FileName;
+                bool bKeepSource = false;
 
                 if (File.Exists(dst))
                 {
@@ -146,6 +147,7 @@ namespace HomePatrol_Sentinel
                         switch (ConflictWay)
                         {
                             case System.Windows.Forms.DialogResult.No:   // skip
+                                bKeepSource = true;
                                 break;
                             case System.Windows.Forms.DialogResult.Yes:   // override
                                 FileLib.ForceDelete(dst);
@@ -157,6 +159,7 @@ namespace HomePatrol_Sentinel
                                 FileLib.AsyncCopy(src1, dst, false,worker,e);
                                 break;
                             default:
+                                bKeepSource = true;
                                 break;
                         }
                     }
@@ -166,7 +169,7 @@ namespace HomePatrol_Sentinel
                     FileLib.AsyncCopy(src1, dst, false, worker, e);
                 }
 
-                if (bMove)
+                if (bMove && !bKeepSource && !e.Cancel)
                 {
                     FileLib.ForceDelete(src1);
                 }
