@@ -147,6 +147,7 @@ namespace HomePatrol_Sentinel
 
                 dst = szDestination + "\\" + TypeName + "\\" + FolderName;
                 string NewName = szDestination + "\\" + TypeName ;
+                bool Copied = true;
 
                 if (Directory.Exists(dst))
                 {
@@ -174,8 +175,10 @@ namespace HomePatrol_Sentinel
                             break;
                         case System.Windows.Forms.DialogResult.No:    // skip
                             ReportProgress_SkpiCopy(worker,e,src);
+                            Copied = false;
                             break;
                         default:
+                            Copied = false;
                             break;
                     }
                 }
@@ -184,7 +187,7 @@ namespace HomePatrol_Sentinel
                     CopyDirectory(worker,e,src, dst);
                 }
 
-                if (bMove)
+                if (bMove && Copied && !e.Cancel)
                 {
                     FileLib.ForceDeleteDirectory(src);
                 }
