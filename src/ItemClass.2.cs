@@ -49,13 +49,13 @@ namespace HomePatrol_Sentinel
 
         override public string ToHpdbString()
         {
-            return time.ToString("MM/dd/yyyy HH:mm:ss");
+            return time.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public string ToHpdbVersion()
         {
             // Date only, with no time of day. Used where a version is expressed as a date.
-            return time.ToString("MM/dd/yyyy");
+            return time.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
