@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 
 namespace HomePatrol_Sentinel
@@ -122,7 +123,7 @@ namespace HomePatrol_Sentinel
             // This style id must match the MyLocationMap StyleMap written in Open.
             hFile.WriteLine("      <styleUrl>#MyLocationMap</styleUrl>");
             hFile.WriteLine("      <Point>");
-            hFile.WriteLine("        <coordinates>" + Longitude + "," + Latitude + ",10</coordinates>");
+            hFile.WriteLine("        <coordinates>" + Longitude.ToString(CultureInfo.InvariantCulture) + "," + Latitude.ToString(CultureInfo.InvariantCulture) + ",10</coordinates>");
             hFile.WriteLine("      </Point>");
             hFile.WriteLine("    </Placemark>");
         }
@@ -243,7 +244,7 @@ namespace HomePatrol_Sentinel
             hFile.WriteLine("      <styleUrl>#DepartmentStyleMap</styleUrl>");
             hFile.WriteLine("      <Point>");
             // Longitude comes before latitude, as KML requires.
-            hFile.WriteLine("      <coordinates>" + Lon + "," + Lan + ",10</coordinates>");
+            hFile.WriteLine("      <coordinates>" + Lon.ToString(CultureInfo.InvariantCulture) + "," + Lan.ToString(CultureInfo.InvariantCulture) + ",10</coordinates>");
             hFile.WriteLine("      </Point>");
             hFile.WriteLine("    </Placemark>");
         }
