@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace HomePatrol_Sentinel
 {
@@ -121,9 +122,9 @@ namespace HomePatrol_Sentinel
                         string ZipCode = items[0];
                         decimal Latitude;
                         decimal Longitude;
-                        // Parsing follows the current culture, so the decimal separator in the
-                        // file must match it.
-                        if (decimal.TryParse(items[1], out Latitude) && decimal.TryParse(items[2], out Longitude))
+                        // Parsing uses the invariant culture, so the decimal separator in the
+                        // file is a period whatever the current culture.
+                        if (decimal.TryParse(items[1], NumberStyles.Number, CultureInfo.InvariantCulture, out Latitude) && decimal.TryParse(items[2], NumberStyles.Number, CultureInfo.InvariantCulture, out Longitude))
                         {
                             ZipList.Add(new ZipCodeClass(ZipCode, Latitude, Longitude));
                         }
