@@ -204,7 +204,7 @@ namespace HomePatrol_Sentinel
         {
             this.FileName = FileName;
             {
-                string Name = FileName;
+                string Name = Path.GetFileName(FileName);
                 // Splitting on both '_' and '.' leaves the extension as the last element. For
                 // example, "X_V1_02_03.bin" gives [X, V1, 02, 03, bin], and the version string
                 // becomes "V1.02.03".
