@@ -154,6 +154,7 @@ namespace HomePatrol_Sentinel
 			StreamReader FileRead = null;
 			try {
 				SummerList.Clear();
+				bLoaded = false;
 
 				if ( File.Exists( szFileName ) ) {
 					FileRead = new StreamReader( szFileName );
