@@ -130,7 +130,7 @@ namespace HomePatrol_Sentinel
         }
         public override SntlDB_Node CreateFavorites(SntlDB_Node Parent)
         {
-            flTGroup NewFave = new flTGroup();
+            hpdbUGroup NewFave = new hpdbUGroup();
             NewFave.Parent = Parent;
             return NewFave;
         }
