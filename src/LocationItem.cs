@@ -43,12 +43,12 @@ namespace HomePatrol_Sentinel
         public override String ToHpdbString()
         {
             // The file always gets six decimal places, whatever the display format.
-            return value.ToString("F6");
+            return value.ToString("F6", System.Globalization.CultureInfo.InvariantCulture);
         }
         public override void FromHpdb(String sz)
         {
             // A failed parse leaves value at 0.
-            decimal.TryParse(sz, out value);
+            decimal.TryParse(sz, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
 
         public decimal Value

@@ -24,11 +24,11 @@ namespace HomePatrol_Sentinel
         }
         public override String ToHpdbString()
         {
-            return value.ToString("F1");
+            return value.ToString("F1", System.Globalization.CultureInfo.InvariantCulture);
         }
         public override void FromHpdb(String sz)
         {
-            decimal.TryParse(sz, out value);
+            decimal.TryParse(sz, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
 
         public decimal Value

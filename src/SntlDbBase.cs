@@ -73,7 +73,7 @@ namespace HomePatrol_Sentinel
                     case "FormatVersion":
                         // If parsing fails, FormatVersion becomes 0, so the version check in
                         // IsValid will fail.
-                        Decimal.TryParse(parts[1], out FormatVersion);
+                        Decimal.TryParse(parts[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out FormatVersion);
                         break;
 
                     case "DateModified":
@@ -106,7 +106,7 @@ namespace HomePatrol_Sentinel
             hFile.WriteLine("TargetModel" + "\t" + "BCDx36HP");
             decimal ver = define.FileFormatVersion(type);
             // Written with two decimals, for example 1.1 becomes "1.10".
-            hFile.WriteLine("FormatVersion" + "\t" + ver.ToString("F2"));
+            hFile.WriteLine("FormatVersion" + "\t" + ver.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
         }
     }
     #endregion SntlFileHeader class
