@@ -189,6 +189,24 @@ public class CardTests : IDisposable
         Assert.Equal(File.ReadAllText(SntlFile.GetFavoriteName(config.GetFileName("PC Marked"))), File.ReadAllText(Path.Combine(favorites, name)));
         Assert.Null(ListFileOnCard(favorites, "PC Unmarked"));
         Assert.NotNull(ListFileOnCard(favorites, "Card County"));
+
+        // A list of a card list's name, kept in a file whose name another card list has, is
+        // overwritten on the card and keeps its own file; a card with no database is written too.
+        config.AppendFavoriteList("Card Marine", true);
+        string pcFile = config.GetFileName("Card Marine");
+        Assert.Contains("\t" + pcFile, File.ReadAllText(Path.Combine(favorites, "f_list.cfg")));
+        File.Delete(Path.Combine(card, "HPDB", "hpdb.cfg"));
+        using (var answers = new CardAnswerer())
+        {
+            answers.On<AccessOptionForm>(PressOk);
+            answers.On<SelectHpDriveForm>(ChooseCard);
+            answers.On<FavoritesListReplaceConfirm>(f => f.DialogResult = DialogResult.Yes);
+            answers.On<AccessHomePatrolForm>(f => { });
+            Menu("writeToHomePatrolToolStripMenuItem_Click");
+            Assert.True(answers.Messages.Contains("Finished writing to scanner."), string.Join(" | ", answers.Messages));
+        }
+        Assert.Equal(pcFile, config.GetFileName("Card Marine"));
+        Assert.Equal(File.ReadAllText(SntlFile.GetFavoriteName(pcFile)), File.ReadAllText(Path.Combine(favorites, ListFileOnCard(favorites, "Card Marine"))));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -455,6 +456,13 @@ public class FavoritesTests : IDisposable
         Assert.Contains("Police on City Services", names);
         Assert.Contains("Fire on County Radio", names);
         Assert.DoesNotContain("Far Away on City Services", names);
+
+        // Under a locale with a decimal comma the coordinates keep their period.
+        CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try { export.AsynchronizeMain(Worker(), args); }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        Assert.All(XDocument.Load(kml).Descendants(ns + "coordinates"), c => Assert.Matches(@"^-?\d+\.\d+,-?\d+\.\d+,10$", c.Value.Trim()));
     }
 
     [Fact]

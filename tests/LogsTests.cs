@@ -159,6 +159,11 @@ public class LogsTests : IDisposable
             Assert.Contains(nameof(DiscoveryLogReplaceConfirm), answerer.Seen);
         }
         Assert.Equal(File.ReadAllText(Path.Combine(card, "discovery", session, "summary.log")), File.ReadAllText(summary));
+
+        // In move mode a skipped session stays on the card.
+        using (new LogsDialogAnswerer(f => DialogResult.No))
+            Assert.Null(ImportDiscovery("Coll", true));
+        Assert.True(File.Exists(Path.Combine(card, "discovery", session, "summary.log")));
     }
 
     [Fact]
@@ -174,6 +179,10 @@ public class LogsTests : IDisposable
             string[] parts = session.Split('/');
             TreeNode node = Node(Node(Node(tree.Nodes, "Browse").Nodes, parts[0]).Nodes, parts[1]);
 
+            tree.SelectedNode = node;
+            Assert.Equal(Lines(Path.Combine(Stored("Browse", session), "summary.log"), "Summary_"), list.Items.Count);
+            // Choosing its category after the session keeps the session's summaries.
+            tree.SelectedNode = node.Parent;
             tree.SelectedNode = node;
             Assert.Equal(Lines(Path.Combine(Stored("Browse", session), "summary.log"), "Summary_"), list.Items.Count);
             Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.IsAssignableFrom<dclv_SummaryBase>(i.Tag));
@@ -290,6 +299,14 @@ public class LogsTests : IDisposable
             Assert.Equal(new[] { nameof(ActivityLogReplaceConfirm) }, answerer.Seen);
         }
         Assert.Equal(File.ReadAllText(log), File.ReadAllText(stored));
+
+        // In move mode a skipped log stays on the card.
+        File.WriteAllText(stored, "edited");
+        File.SetLastWriteTime(stored, File.GetLastWriteTime(log).AddHours(-1));
+        using (new LogsDialogAnswerer(f => DialogResult.No))
+            Assert.Null(ImportActivity("Act", true));
+        Assert.True(File.Exists(log));
+        Assert.Equal("edited", File.ReadAllText(stored));
     }
 
     [Fact]
