@@ -511,8 +511,12 @@ namespace HomePatrol_Sentinel
 
             string TargetHpdbDir = SntlFile.GetTargetHpdbDirName();
             SntlFileHeader HpdbCfg = new SntlFileHeader(SntlFileType.Hpdb_Config);
-            HpdbCfg.ReadFile(TargetHpdbDir + "\\hpdb.cfg");
-            this.HpdbVersion = HpdbCfg.TiemStamp;
+            // A card with no database yet keeps the oldest timestamp.
+            if (File.Exists(TargetHpdbDir + "\\hpdb.cfg"))
+            {
+                HpdbCfg.ReadFile(TargetHpdbDir + "\\hpdb.cfg");
+                this.HpdbVersion = HpdbCfg.TiemStamp;
+            }
         }
     }
 }

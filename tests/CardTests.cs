@@ -263,6 +263,8 @@ public class CardTests : IDisposable
     [Fact]
     public void CardInfoButton_ShowsNameEsnFirmwareAndRegistrationFromTheCard()
     {
+        // The card has no database yet.
+        File.Delete(Path.Combine(card, "HPDB", "hpdb.cfg"));
         var labels = new Dictionary<string, string>();
         using (var drives = new SelectHpDriveForm(false))
         using (var answers = new CardAnswerer())
