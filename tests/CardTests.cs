@@ -10,7 +10,7 @@ using HomePatrol_Sentinel;
 using Xunit;
 
 /// <summary>
-/// Scanner jobs (issue 7) from the main window against a temp copy of stubs/card, named by the
+/// Scanner jobs from the main window against a temp copy of stubs/card, named by the
 /// CardFolder setting: Read from Scanner, Write to Scanner, Clear User Data, the Info button of
 /// the drive list, and a card folder that is empty or wrong. The program's modal dialogs and
 /// message boxes are answered by CardAnswerer from inside their own message loops.

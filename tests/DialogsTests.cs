@@ -10,7 +10,7 @@ using HomePatrol_Sentinel;
 using Xunit;
 
 /// <summary>
-/// Edit Profile, Options, About and the dialogs of the alert and audio option cells (issue 5), on
+/// Edit Profile, Options, About and the dialogs of the alert and audio option cells, on
 /// the real forms under Xvfb with a profile in a temp folder. Dialogs and message boxes the code
 /// opens are answered by a timer running inside their own message loop.
 /// </summary>

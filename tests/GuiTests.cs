@@ -10,7 +10,7 @@ using HomePatrol_Sentinel;
 using Xunit;
 
 /// <summary>
-/// The main window (issue 4) on a real MainForm under Xvfb: the start, the File menu, the
+/// The main window on a real MainForm under Xvfb: the start, the File menu, the
 /// favorites-list commands, avoids, monitor/download, list editing and the TGID formats. Modal
 /// dialogs the program opens are answered by a timer running inside their own message loop.
 /// </summary>
