@@ -201,7 +201,6 @@ public class CardTests : IDisposable
             answers.On<AccessOptionForm>(PressOk);
             answers.On<SelectHpDriveForm>(ChooseCard);
             answers.On<FavoritesListReplaceConfirm>(f => f.DialogResult = DialogResult.Yes);
-            answers.On<AccessHomePatrolForm>(f => { });
             Menu("writeToHomePatrolToolStripMenuItem_Click");
             Assert.True(answers.Messages.Contains("Finished writing to scanner."), string.Join(" | ", answers.Messages));
         }
@@ -320,7 +319,6 @@ public class CardTests : IDisposable
         using (var answers = new CardAnswerer())
         using (var access = new AccessHomePatrolForm(true, new Option_WriteToHp()))
         {
-            answers.On<AccessHomePatrolForm>(f => { });
             Assert.Equal(DialogResult.OK, access.ShowDialog());
         }
         Assert.True(File.Exists(Path.Combine(wrong, Model.sdRoot, "favorites_lists", "f_list.cfg")));
@@ -362,9 +360,10 @@ public sealed class CardAnswerer : IDisposable
                     Action<Form> answer = answers[f.GetType()];
                     f.BeginInvoke(new Action(() => answer(f)));
                 }
-                else if (f.Modal && handled.Add(f))
+                else if (f.Modal && !(f is ProgressBox) && handled.Add(f))
                 {
                     // A dialog the test did not expect is cancelled, so the test fails, not hangs.
+                    // A progress box closes itself when its work ends.
                     Forms.Add(f.GetType().Name);
                     f.BeginInvoke(new Action(() => f.DialogResult = DialogResult.Cancel));
                 }
